@@ -6,16 +6,13 @@ namespace norvoTo
 	using System.Windows.Forms;
 	using System.Data.OleDb;
     using System.IO.Ports;
-    using Syncfusion.Windows.Forms.Grid.Grouping;
     using Syncfusion.Windows.Forms.Chart;
     using Syncfusion.Windows.Forms;
     using System.Drawing.Printing;
     using Syncfusion.Windows.Forms.PdfViewer;
     using Syncfusion.Pdf;
-    using Syncfusion.Pdf.Parsing;
     using System.Media;
     using Syncfusion.Windows.Forms.Gauge;
-    using Syncfusion.Windows.Forms.Gauge.Radial;
 
 	public partial class frmMain : System.Windows.Forms.Form
 	{

@@ -1,4 +1,3 @@
-using norvoTo.Database_Functions;
 using System;
 using System.Windows.Forms;
 using System.IO.Ports;
@@ -13,95 +12,6 @@ namespace norvoTo
 {
     public partial class frmMain : Form
     {
-        #region Private Variables
-
-        frmDynoGauges fDynoGauges;
-        frmDynoChart fDynoChart;
-        frmSummary fSummary;
-
-        private System.Windows.Forms.ToolStripButton mnuBtnConnect;
-        private System.Windows.Forms.ToolStripButton mnuBtnDisconnect;
-        private System.Windows.Forms.ToolStripButton mnuBtnNew;
-        private System.IO.Ports.SerialPort serialPort;
-
-        #endregion
-
-        #region Public Variables
-
-        public System.Windows.Forms.ToolStripDropDownButton mnuBtnStartLoggin;
-        private System.Windows.Forms.Timer dataTimer;
-        public System.Windows.Forms.ToolStripDropDownButton mnuBtnStartAutoPlotting;
-        public System.Windows.Forms.ToolStripButton mnuBtnActivateESC;
-        public System.Windows.Forms.StatusBar mnuStatus;
-
-        public string desc_Run1;
-        public string desc_Run2;
-        public string desc_Run3;
-        /// <summary>
-        /// In these fields the trailing digit is the run: maxRPM1 is run 1. For temperatures the
-        /// first digit is the sensor and the second is the run, so maxTemp2_3 is sensor 2 of run 3.
-        /// </summary>
-        public float maxRPM1;
-        public float maxPower_in1;
-        public float maxPower_in1_RPM;
-        public float maxPower_out1;
-        public float maxPower_out1_RPM;
-        public float maxTorque1;
-        public float maxTorque1_RPM;
-        public float maxVoltage1;
-        public float maxVoltage1_RPM;
-        public float maxCurrent1;
-        public float maxCurrent1_RPM;
-        public float maxTemp1_1;
-        public float maxTemp1_1_RPM;
-        public float maxTemp2_1;
-        public float maxTemp2_1_RPM;
-        public float maxEfficiency1;
-        public float maxEfficiency1_RPM;
-        public float spooltime1;
-
-        public float maxRPM2;
-        public float maxPower_in2;
-        public float maxPower_in2_RPM;
-        public float maxPower_out2;
-        public float maxPower_out2_RPM;
-        public float maxTorque2;
-        public float maxTorque2_RPM;
-        public float maxVoltage2;
-        public float maxVoltage2_RPM;
-        public float maxCurrent2;
-        public float maxCurrent2_RPM;
-        public float maxTemp1_2;
-        public float maxTemp1_2_RPM;
-        public float maxTemp2_2;
-        public float maxTemp2_2_RPM;
-        public float maxEfficiency2;
-        public float maxEfficiency2_RPM;
-        public float spooltime2;
-
-        public float maxRPM3;
-        public float maxPower_in3;
-        public float maxPower_in3_RPM;
-        public float maxPower_out3;
-        public float maxPower_out3_RPM;
-        public float maxTorque3;
-        public float maxTorque3_RPM;
-        public float maxVoltage3;
-        public float maxVoltage3_RPM;
-        public float maxCurrent3;
-        public float maxCurrent3_RPM;
-        public float maxTemp1_3;
-        public float maxTemp1_3_RPM;
-        public float maxTemp2_3;
-        public float maxTemp2_3_RPM;
-        public float maxEfficiency3;
-        public float maxEfficiency3_RPM;
-        public float spooltime3;
-
-        public float rpm;
-
-        #endregion
-
         #region Functions
         /// <summary>
         /// Fills a new summary form for runs 1 to 3, then sets its labels from the unit text. Each
@@ -148,8 +58,8 @@ namespace norvoTo
                 // 6 temperatures, and 10 efficiency, each paired with column 0. Add new calls
                 // above the column 0/11 call so it stays last.
                 maxGridValue(fDynoChart.dataGridRun1, 7, 0, fSummary.txtMaxPower_in1, fSummary.txtMaxPower_in1_RPM);            //maxPower_in
-                maxGridValue(fDynoChart.dataGridRun1, 1, 0, fSummary.txtMaxTorque1, fSummary.txtMaxPower_out1_RPM);             //maxtorque
-                maxGridValue(fDynoChart.dataGridRun1, 2, 0, fSummary.txtMaxPower_out1, fSummary.txtMaxTorque1_RPM);            //maxpower_out
+                maxGridValue(fDynoChart.dataGridRun1, 1, 0, fSummary.txtMaxTorque1, fSummary.txtMaxTorque1_RPM);             //maxtorque
+                maxGridValue(fDynoChart.dataGridRun1, 2, 0, fSummary.txtMaxPower_out1, fSummary.txtMaxPower_out1_RPM);            //maxpower_out
                 maxGridValue(fDynoChart.dataGridRun1, 3, 0, fSummary.txtMaxVoltage1, fSummary.txtMaxVoltage1_RPM);          //maxvoltage
                 maxGridValue(fDynoChart.dataGridRun1, 4, 0, fSummary.txtMaxCurrent1, fSummary.txtMaxCurrent1_RPM);          //maxcurrent
                 maxGridValue(fDynoChart.dataGridRun1, 5, 0, fSummary.txtMaxTemp1_1, fSummary.txtMaxTemp1_1_RPM);             //maxtemp1
@@ -184,8 +94,8 @@ namespace norvoTo
             else
             {
                 maxGridValue(fDynoChart.dataGridRun2, 7, 0, fSummary.txtMaxPower_in2, fSummary.txtMaxPower_in2_RPM);           //maxPower_in
-                maxGridValue(fDynoChart.dataGridRun2, 1, 0, fSummary.txtMaxTorque2, fSummary.txtMaxPower_out2_RPM);             //maxtorque
-                maxGridValue(fDynoChart.dataGridRun2, 2, 0, fSummary.txtMaxPower_out2, fSummary.txtMaxTorque2_RPM);            //maxpower_out
+                maxGridValue(fDynoChart.dataGridRun2, 1, 0, fSummary.txtMaxTorque2, fSummary.txtMaxTorque2_RPM);             //maxtorque
+                maxGridValue(fDynoChart.dataGridRun2, 2, 0, fSummary.txtMaxPower_out2, fSummary.txtMaxPower_out2_RPM);            //maxpower_out
                 maxGridValue(fDynoChart.dataGridRun2, 3, 0, fSummary.txtMaxVoltage2, fSummary.txtMaxVoltage2_RPM);          //maxvoltage
                 maxGridValue(fDynoChart.dataGridRun2, 4, 0, fSummary.txtMaxCurrent2, fSummary.txtMaxCurrent2_RPM);          //maxcurrent
                 maxGridValue(fDynoChart.dataGridRun2, 5, 0, fSummary.txtMaxTemp1_2, fSummary.txtMaxTemp1_2_RPM);             //maxtemp1
@@ -225,8 +135,8 @@ namespace norvoTo
                 fSummary.txtMaxRPM3.Text = fDynoChart.dataGridRun3.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToInt32(r.Cells[0].Value)).ToString();
 
                 maxGridValue(fDynoChart.dataGridRun3, 7, 0, fSummary.txtMaxPower_in3, fSummary.txtMaxPower_in3_RPM);           //maxPower_in
-                maxGridValue(fDynoChart.dataGridRun3, 1, 0, fSummary.txtMaxTorque3, fSummary.txtMaxPower_out3_RPM);             //maxtorque
-                maxGridValue(fDynoChart.dataGridRun3, 2, 0, fSummary.txtMaxPower_out3, fSummary.txtMaxTorque3_RPM);            //maxpower_out
+                maxGridValue(fDynoChart.dataGridRun3, 1, 0, fSummary.txtMaxTorque3, fSummary.txtMaxTorque3_RPM);             //maxtorque
+                maxGridValue(fDynoChart.dataGridRun3, 2, 0, fSummary.txtMaxPower_out3, fSummary.txtMaxPower_out3_RPM);            //maxpower_out
                 maxGridValue(fDynoChart.dataGridRun3, 3, 0, fSummary.txtMaxVoltage3, fSummary.txtMaxVoltage3_RPM);          //maxvoltage
                 maxGridValue(fDynoChart.dataGridRun3, 4, 0, fSummary.txtMaxCurrent3, fSummary.txtMaxCurrent3_RPM);          //maxcurrent
                 maxGridValue(fDynoChart.dataGridRun3, 5, 0, fSummary.txtMaxTemp1_3, fSummary.txtMaxTemp1_3_RPM);             //maxtemp1
@@ -324,6 +234,66 @@ namespace norvoTo
             fSummary.Show();
         }
 
+        /// <summary>
+        /// Finds the largest value of valueColumn in the grid and writes it into valueBox, with the
+        /// row's atColumn value in atBox: "@<value> rpm" for column 0, plain otherwise.
+        /// </summary>
+        public void maxGridValue(DataGridView grid, int valueColumn, int atColumn, TextBox valueBox, TextBox atBox)
+        {
+            DataGridViewRow maxRow = null;
+            float maxValue = 0;
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                // The new-row placeholder holds no reading.
+                if (row.IsNewRow)
+                    continue;
+                float value = Convert.ToSingle(row.Cells[valueColumn].Value);
+                if (maxRow == null || value > maxValue)
+                {
+                    maxRow = row;
+                    maxValue = value;
+                }
+            }
+            if (maxRow == null)
+                return;
+            // Column 10 is the efficiency.
+            valueBox.Text = Convert.ToString(maxValue) + (valueColumn == 10 ? "%" : "");
+            if (atColumn == 0)
+                atBox.Text = "@" + Convert.ToString(maxRow.Cells[atColumn].Value) + " rpm";
+            else
+                atBox.Text = Convert.ToString(maxRow.Cells[atColumn].Value);
+        }
+
+        /// <summary>
+        /// The port names that Windows records for the USB devices with this vendor and product id,
+        /// under HKLM\SYSTEM\CurrentControlSet\Enum\<bus>\VID_xxxx&PID_xxxx\<instance>\Device Parameters.
+        /// </summary>
+        List<string> ComPortNames(String VID, String PID)
+        {
+            System.Text.RegularExpressions.Regex pattern = new System.Text.RegularExpressions.Regex(String.Format("^VID_{0}.PID_{1}", VID, PID), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            List<string> comports = new List<string>();
+            RegistryKey enumKey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
+            if (enumKey == null)
+                return comports;
+            foreach (string bus in enumKey.GetSubKeyNames())
+            {
+                RegistryKey busKey = enumKey.OpenSubKey(bus);
+                foreach (string device in busKey.GetSubKeyNames())
+                {
+                    if (!pattern.IsMatch(device))
+                        continue;
+                    RegistryKey deviceKey = busKey.OpenSubKey(device);
+                    foreach (string instance in deviceKey.GetSubKeyNames())
+                    {
+                        RegistryKey parameters = deviceKey.OpenSubKey(instance + "\\Device Parameters");
+                        if (parameters != null && parameters.GetValue("PortName") != null)
+                            comports.Add(parameters.GetValue("PortName").ToString());
+                    }
+                }
+            }
+            return comports;
+        }
+
         private void mnuBtnConnect_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
@@ -414,11 +384,6 @@ namespace norvoTo
             mnuBtnStartAutoPlotting.Enabled = false;
         }
 
-        /// <summary>
-        /// Filled from serialPort_DataReceived through Task.Run. Any code that reads it must lock
-        /// on queueData as well.
-        /// </summary>
-        private Queue<string> queueData = new Queue<string>();
         /*Receives the data from serial port 
         * handles events from serial port
         */

@@ -52,7 +52,7 @@ namespace norvoTo
 					fDynoGauges.gaugeTorque.MajorDifference = float.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["gauge_Torque_majorD_si"].ToString());
 					fDynoGauges.lblPower_out.Text = "Power (W)";
 					fDynoGauges.lblTorque.Text = "Torque (N.mm)";
-					mnuStatus.Panels[3].Text = "Units: Metric (N.mm, W)";
+					mnuStatus.Panels[3].Text = "Units: Metric (N·mm, W)";
 					strUnits = "Metric";
 				}
 				else if (data[8] == "2")
@@ -63,7 +63,7 @@ namespace norvoTo
 					fDynoGauges.gaugeTorque.MajorDifference = float.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["gauge_Torque_majorD_std"].ToString());
 					fDynoGauges.lblPower_out.Text = "Power (hp)";
 					fDynoGauges.lblTorque.Text = "Torque (lbf.ft)";
-					mnuStatus.Panels[3].Text = "Units: English (lbf.ft, hp)";
+					mnuStatus.Panels[3].Text = "Units: English (lb·ft, hp)";
 					strUnits = "English";
 				}
 				else if (data[8] == "3")
@@ -524,15 +524,15 @@ namespace norvoTo
 						{
 							if (strUnits == "English")
                             {
-                                fDynoChart.chartDyno.Series[7].Text = "R2: Torque";
-                                fDynoChart.chartDyno.Series[8].Text = "R2: Power Out";
-                                fDynoChart.chartDyno.Series[9].Text = "R2: Current";
+                                fDynoChart.chartDyno.Series[8].Text = "R2: Torque";
+                                fDynoChart.chartDyno.Series[9].Text = "R2: Power Out";
+                                fDynoChart.chartDyno.Series[10].Text = "R2: Current";
                             }
                             else
                             {
-                                fDynoChart.chartDyno.Series[7].Text = "R2: Torque";
-                                fDynoChart.chartDyno.Series[8].Text = "R2: Power Out";
-                                fDynoChart.chartDyno.Series[9].Text = "R2: Current";
+                                fDynoChart.chartDyno.Series[8].Text = "R2: Torque";
+                                fDynoChart.chartDyno.Series[9].Text = "R2: Power Out";
+                                fDynoChart.chartDyno.Series[10].Text = "R2: Current";
                             }
                             lastUnit = strUnits;
                         }
@@ -555,15 +555,15 @@ namespace norvoTo
 						{
 							if (strUnits == "English")
                             {
-                                fDynoChart.chartDyno.Series[14].Text = "R3: Torque";
-                                fDynoChart.chartDyno.Series[15].Text = "R3: Power Out";
-                                fDynoChart.chartDyno.Series[17].Text = "R3: Current";
+                                fDynoChart.chartDyno.Series[17].Text = "R3: Torque";
+                                fDynoChart.chartDyno.Series[18].Text = "R3: Power Out";
+                                fDynoChart.chartDyno.Series[19].Text = "R3: Current";
                             }
                             else
                             {
-                                fDynoChart.chartDyno.Series[14].Text = "R3: Torque";
-                                fDynoChart.chartDyno.Series[15].Text = "R3: Power Out";
-                                fDynoChart.chartDyno.Series[17].Text = "R3: Current";
+                                fDynoChart.chartDyno.Series[17].Text = "R3: Torque";
+                                fDynoChart.chartDyno.Series[18].Text = "R3: Power Out";
+                                fDynoChart.chartDyno.Series[19].Text = "R3: Current";
                             }
                             lastUnit = strUnits;
                         }
@@ -603,6 +603,20 @@ namespace norvoTo
 	        fDynoChart.chartDyno.ResumeLayout () ;   //resume the chart layout logics 
             fDynoChart.chartDyno.Refresh() ;    //refresh the chart
 
+		}
+		
+		// The table of a run: 1 to 3.
+		public System.Data.DataTable GetTable(int run)
+		{
+			return dynoDs.Tables["Run_" + run];
+		}
+		
+		// A new row of the run's table, filled in column order. The caller adds it to the table.
+		public System.Data.DataRow addPoints(int run, float rpm, float torque, float power_out, float voltage, float current, float temp1, float temp2, float power_in, float units, float dyno_type, float efficiency, float time, float kV, float inertia, int counts, float tranny_ratio, int markers)
+		{
+			System.Data.DataRow row = GetTable(run).NewRow();
+			row.ItemArray = new object[] { rpm, torque, power_out, voltage, current, temp1, temp2, power_in, units, dyno_type, efficiency, time, kV, inertia, (float)counts, tranny_ratio, (float)markers };
+			return row;
 		}
 		
 		/// <summary>

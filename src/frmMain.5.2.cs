@@ -6,7 +6,6 @@ using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Grid;
 using Syncfusion.Windows.Forms;
 using System.Drawing;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace norvoTo
 {

@@ -201,9 +201,9 @@ namespace norvoTo
                 desc_Run2 = "Test #2- ";
                 UpdateRunDesc();
                 
-                fDynoChart.chartDyno.Series[7].Text = "R2: Torque";
-                fDynoChart.chartDyno.Series[8].Text = "R2: Power Out";
-                fDynoChart.chartDyno.Series[9].Text = "R2: Current";
+                fDynoChart.chartDyno.Series[8].Text = "R2: Torque";
+                fDynoChart.chartDyno.Series[9].Text = "R2: Power Out";
+                fDynoChart.chartDyno.Series[10].Text = "R2: Current";
                 
             }
             else if (clear == DialogResult.No)
@@ -265,15 +265,24 @@ namespace norvoTo
                 desc_Run3 = "Test #3- ";
                 UpdateRunDesc();
                 
-                fDynoChart.chartDyno.Series[14].Text = "R3: Torque";
-                fDynoChart.chartDyno.Series[15].Text = "R3: Power Out";
-                fDynoChart.chartDyno.Series[17].Text = "R3: Current";
+                fDynoChart.chartDyno.Series[17].Text = "R3: Torque";
+                fDynoChart.chartDyno.Series[18].Text = "R3: Power Out";
+                fDynoChart.chartDyno.Series[19].Text = "R3: Current";
 
             }
             else if (clear == DialogResult.No)
             {
                 // Do nothing
             }    
+        }
+        #endregion
+        #region mnuBtnNew_Click
+        // New: starts afresh by deleting the three tests in turn.
+        private void mnuBtnNew_Click(object sender, EventArgs e)
+        {
+            mnuBtnClearRun1_Click(sender, e);
+            mnuBtnClearRun2_Click(sender, e);
+            mnuBtnClearRun3_Click(sender, e);
         }
         #endregion
         #region OLD Manual Button of Start

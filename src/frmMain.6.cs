@@ -1,7 +1,5 @@
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
@@ -9,8 +7,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-using Usc;
-using UsbWrapper;
 
 
 namespace norvoTo

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Timers;
-using Syncfusion.Charts;
 using Syncfusion.Windows.Forms.Gauge;
-using Syncfusion.Grouping;
-using Usc.Algorithms;
 using Syncfusion.Windows.Forms.Tools;
 using System.Dynamic;
 namespace norvoTo

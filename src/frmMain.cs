@@ -391,6 +391,24 @@ namespace norvoTo
         }
 
         /// <summary>
+        /// Builds dynoDs with one table a run. The columns follow the order of addPoints'
+        /// arguments, and the grids' column indexes rest on that order.
+        /// </summary>
+        public void CreateDataSet()
+        {
+            dynoDs = new System.Data.DataSet("dynoDs");
+            foreach (string tableName in new string[] { TBL_RUN_1, TBL_RUN_2, TBL_RUN_3 })
+            {
+                DataTable table = dynoDs.Tables.Add(tableName);
+                foreach (string column in new string[] { "rpm", "torque", "power_out", "voltage", "current", "temp1", "temp2", "power_in", "units",
+                    "dyno_type", "efficiency", "time", "kV", "inertia", "counts", "tranny_ratio", "markers" })
+                {
+                    table.Columns.Add(column, typeof(float));
+                }
+            }
+        }
+
+        /// <summary>
         /// Colours are assigned by series index, so the order in which the chart's series were
         /// created must match these indexes. The chart needs at least 23 series. Index 16 is not
         /// touched here and keeps its existing style.
