@@ -14,21 +14,6 @@ namespace norvoTo
         {
             InitializeComponent();
             lblVersion.Text = "Version " + typeof(frmSplashScreen).Assembly.GetName().Version.ToString();
-            // frmMain ends the splash by aborting its thread. Mono leaves the window of an aborted
-            // thread on screen, so it is taken down here once that thread has ended.
-            splashThread = System.Threading.Thread.CurrentThread;
-            Application.Idle += CloseWhenThreadEnded;
-        }
-
-        private System.Threading.Thread splashThread;
-
-        private void CloseWhenThreadEnded(object sender, EventArgs e)
-        {
-            if (splashThread.IsAlive)
-                return;
-            Application.Idle -= CloseWhenThreadEnded;
-            Hide();
-            Dispose();
         }
 
         /// <summary>
