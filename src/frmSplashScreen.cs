@@ -90,7 +90,6 @@ namespace norvoTo
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "miniPRO Dyno for Windows";
-            this.TopMost = true;
             this.ResumeLayout(false);
 
         }

@@ -6,6 +6,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using PdfSharpCore.Pdf.IO;
@@ -85,7 +86,9 @@ namespace Syncfusion.Windows.Forms.PdfViewer
             {
                 arguments.Append("-n ").Append(copies).Append(' ');
             }
-            arguments.Append("-- ").Append(Quote(filePath));
+            // lp gets the file as Mono wrote it: with MONO_IOMAP a "\\" in the path is a folder.
+            string file = Path.DirectorySeparatorChar == '/' ? filePath.Replace('\\', '/') : filePath;
+            arguments.Append("-- ").Append(Quote(file));
 
             ProcessStartInfo start = new ProcessStartInfo("lp", arguments.ToString());
             start.UseShellExecute = false;
