@@ -237,9 +237,7 @@ namespace norvoTo
                 {
                     return 0;
                 }
-                // The direction is read from the rows themselves: Mono's DataGridView reports
-                // Descending after Sort(…, Descending) but leaves the rows ascending.
-                int sign = CompareValues(shown[0][column], shown[shown.Count - 1][column]) > 0 ? -1 : 1;
+                int sign = grid.SortOrder == SortOrder.Descending ? -1 : 1;
                 object value = row[column];
                 // First index whose value sorts after the new one.
                 int low = 0;
@@ -371,15 +369,45 @@ namespace norvoTo
                 }
             }
 
+            // Mono's DataGridView compares numbers by their whole difference, so values less than
+            // 1 apart keep their old order; the rows are put in order here, equal values kept as
+            // they were.
             private void grid_Sorted(object sender, EventArgs e)
             {
-                shown.Clear();
+                List<DataGridViewRow> rows = new List<DataGridViewRow>();
+                List<int> order = new List<int>();
                 foreach (DataGridViewRow row in grid.Rows)
                 {
                     if (!row.IsNewRow)
                     {
-                        shown.Add((DataRow)row.Tag);
+                        order.Add(rows.Count);
+                        rows.Add(row);
                     }
+                }
+                List<DataRow> tags = rows.ConvertAll(row => (DataRow)row.Tag);
+                int column = grid.SortedColumn.Index;
+                int sign = grid.SortOrder == SortOrder.Descending ? -1 : 1;
+                order.Sort((a, b) =>
+                {
+                    int result = sign * CompareValues(tags[a][column], tags[b][column]);
+                    return result != 0 ? result : a - b;
+                });
+
+                shown.Clear();
+                syncing = true;
+                try
+                {
+                    for (int i = 0; i < rows.Count; i++)
+                    {
+                        DataRow row = tags[order[i]];
+                        rows[i].SetValues(row.ItemArray);
+                        rows[i].Tag = row;
+                        shown.Add(row);
+                    }
+                }
+                finally
+                {
+                    syncing = false;
                 }
             }
         }

@@ -11,13 +11,14 @@ namespace DynoTests
 {
     public class CsvTests
     {
-        // Three samples sent out of time order: 0 s, 0.5 s, 0.2 s.
-        static readonly string[] Samples =
+        // Samples sent out of time order: 0 s, 0.5 s, 0.2 s, then 20 more from 0.52 s on, enough
+        // rows for an unstable sort to show.
+        static readonly string[] Samples = new[]
         {
             Lines.Line(rpm: 3000, torque: 12.5f, power: 40.25f, volts: 11.1f, amps: 3.3f, temp1: 25.5f, temp2: 22.25f, powerIn: 36.63f, kV: 270.3f, efficiency: 80.5f, micros: 1000000),
             Lines.Line(rpm: 9000, torque: 8.125f, power: 76.5f, volts: 10.7f, amps: 9.1f, temp1: 27.75f, temp2: 22.5f, powerIn: 97.37f, kV: 841.1f, efficiency: 78.5f, micros: 1500000),
             Lines.Line(rpm: 6000, torque: 10.75f, power: 67.5f, volts: 10.9f, amps: 6.2f, temp1: 26.5f, temp2: 22.375f, powerIn: 67.58f, kV: 550.5f, efficiency: 99.875f, micros: 1200000),
-        };
+        }.Concat(Enumerable.Range(1, 20).Select(k => Lines.Line(rpm: 9000 + 100 * k, micros: 1500000 + 20000 * k))).ToArray();
 
         /// <summary>Manual Test ▸ Run 1, the samples, Stop Test.</summary>
         static void LogRun1(Harness h)
@@ -26,7 +27,7 @@ namespace DynoTests
             h.Click("mnuBtnStartLogginRun1");
             h.Receive(Samples);
             h.Click("mnuBtnStopLoggin");
-            Assert.Equal(3, h.Data.Tables["Run_1"].Rows.Count);
+            Assert.Equal(23, h.Data.Tables["Run_1"].Rows.Count);
         }
 
         static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
@@ -95,7 +96,7 @@ namespace DynoTests
                     Assert.Equal(h.Main.desc_Run1, offered);
                     string[] file = File.ReadAllLines(path);
                     Assert.Equal(string.Join(",", h.Data.Tables["Run_1"].Columns.Cast<DataColumn>().Select(c => c.ColumnName)), file[0]);
-                    Assert.Equal(new[] { "3000", "6000", "9000" }, file.Skip(1).Select(l => l.Split(',')[0]));
+                    Assert.Equal(new[] { 3000, 6000, 9000 }.Concat(Enumerable.Range(1, 20).Select(k => 9000 + 100 * k)).Select(r => r.ToString()), file.Skip(1).Select(l => l.Split(',')[0]));
                     DataRow[] saved = h.Data.Tables["Run_1"].Select("", "time ASC");
 
                     int before = Run3Pixels(h);
@@ -106,12 +107,12 @@ namespace DynoTests
                     h.Click("forRun3ToolStripMenuItem");
                     DataTable run3 = h.Data.Tables["Run_3"];
                     Assert.Equal(saved.Select(r => r.ItemArray), run3.Rows.Cast<DataRow>().Select(r => r.ItemArray));
-                    Assert.Equal(4, h.Chart.dataGridRun3.RowCount);
+                    Assert.Equal(24, h.Chart.dataGridRun3.RowCount);
                     Assert.Equal("run_a.csv", h.Chart.lblfileName_Run3.Text);
                     Assert.Equal("run_a.csv", h.Main.desc_Run3);
                     Assert.Equal("run_a.csv", h.Chart.chartDyno.Legends[3].Text);
                     Assert.True(Run3Pixels(h) > before + 1000, "run 3's series are not drawn");
-                    Assert.Equal(3, h.Data.Tables["Run_1"].Rows.Count);
+                    Assert.Equal(23, h.Data.Tables["Run_1"].Rows.Count);
                 }
             }
             finally
@@ -132,7 +133,7 @@ namespace DynoTests
                 h.Click("mnuBtnImport_Run1");
 
                 Assert.Equal(rows, h.Data.Tables["Run_1"].Rows.Cast<DataRow>().Select(r => r.ItemArray));
-                Assert.Equal(4, h.Chart.dataGridRun1.RowCount);
+                Assert.Equal(24, h.Chart.dataGridRun1.RowCount);
                 Assert.Equal("Run_1 - Live", h.Chart.lblfileName_Run1.Text);
                 Assert.Equal("Test #1- ", h.Main.desc_Run1);
                 Assert.Equal("Test #1- ", h.Chart.chartDyno.Legends[1].Text);
