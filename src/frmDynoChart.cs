@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
@@ -221,7 +222,6 @@ namespace norvoTo
                 {
                     grid.Rows.Insert(index, values);
                 }
-                grid.Rows[index].Tag = row;
                 shown.Insert(index, row);
             }
 
@@ -370,44 +370,21 @@ namespace norvoTo
             }
 
             // Mono's DataGridView compares numbers by their whole difference, so values less than
-            // 1 apart keep their old order; the rows are put in order here, equal values kept as
-            // they were.
+            // 1 apart come out in any order; the rows are put in order here from the order they
+            // had before, equal values kept as they were.
             private void grid_Sorted(object sender, EventArgs e)
             {
-                List<DataGridViewRow> rows = new List<DataGridViewRow>();
-                List<int> order = new List<int>();
-                foreach (DataGridViewRow row in grid.Rows)
-                {
-                    if (!row.IsNewRow)
-                    {
-                        order.Add(rows.Count);
-                        rows.Add(row);
-                    }
-                }
-                List<DataRow> tags = rows.ConvertAll(row => (DataRow)row.Tag);
                 int column = grid.SortedColumn.Index;
                 int sign = grid.SortOrder == SortOrder.Descending ? -1 : 1;
-                order.Sort((a, b) =>
-                {
-                    int result = sign * CompareValues(tags[a][column], tags[b][column]);
-                    return result != 0 ? result : a - b;
-                });
-
+                List<DataRow> ordered = shown.OrderBy(row => row[column], Comparer<object>.Create((a, b) => sign * CompareValues(a, b))).ToList();
                 shown.Clear();
-                syncing = true;
-                try
+                foreach (DataGridViewRow gridRow in grid.Rows)
                 {
-                    for (int i = 0; i < rows.Count; i++)
+                    if (!gridRow.IsNewRow)
                     {
-                        DataRow row = tags[order[i]];
-                        rows[i].SetValues(row.ItemArray);
-                        rows[i].Tag = row;
-                        shown.Add(row);
+                        gridRow.SetValues(ordered[shown.Count].ItemArray);
+                        shown.Add(ordered[shown.Count]);
                     }
-                }
-                finally
-                {
-                    syncing = false;
                 }
             }
         }
