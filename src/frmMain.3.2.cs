@@ -277,9 +277,19 @@ namespace norvoTo
             serialPort.DtrEnable = false;
 
             //Open Port
-            serialPort.Open();
+            // A port that is in use or does not exist stays closed, and the else branch below
+            // puts the form back into the disconnected state.
+            try
+            {
+                serialPort.Open();
+            }
+            catch (Exception)
+            {
+            }
 
             //Read Event Handler
+            // Taken off first so a connect after a disconnect does not add it twice.
+            serialPort.DataReceived -= new SerialDataReceivedEventHandler(serialPort_DataReceived);
             serialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
 
             // Controls that send to the bench or start logging are enabled only in this branch.
@@ -361,22 +371,21 @@ namespace norvoTo
             {
                 // This runs on the port's own event thread, not the UI thread. ReadLine blocks
                 // until a full newline-terminated line arrives and returns it without the newline.
-                // Only one line is taken per event. Later lines stay in the port buffer for the
-                // next DataReceived.
-                string line = serialPort.ReadLine();
-                
-                // Each line is queued from a thread-pool task, so the serial event thread returns
-                // without waiting on the queue lock. Any code that drains queueData must lock the
-                // same queueData object.
-                System.Threading.Tasks.Task.Run(() =>
+                // Every line waiting in the port buffer is taken in this event.
+                do
                 {
+                    string line = serialPort.ReadLine();
+                    
+                    // Each line is queued here on the serial event thread, so the queue keeps the
+                    // order the lines came in. Any code that drains queueData must lock the same
+                    // queueData object.
                     //Lock Queue variable
                     lock (queueData)
                     {
                         //Enqueue data
                         queueData.Enqueue(line);
                     }
-                });
+                } while (serialPort.BytesToRead > 0);
             }
             catch { }
         }

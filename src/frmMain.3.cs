@@ -316,11 +316,23 @@ namespace norvoTo
                         // an error on Open.
                         serialPort.BaudRate = 250000;
                         serialPort.DtrEnable = false;
-                        // Open throws if the port is already in use or has gone.
-                        serialPort.Open();
+                        // Open throws if the port is already in use or has gone; such a port is
+                        // skipped and the state below follows IsOpen.
+                        try
+                        {
+                            serialPort.Open();
+                        }
+                        catch (Exception)
+                        {
+                            continue;
+                        }
                         // DataReceived is raised on a worker thread, not the UI thread. The
-                        // handler must not touch controls directly.
+                        // handler must not touch controls directly. It is taken off first so a
+                        // connect after a disconnect does not add it twice.
+                        serialPort.DataReceived -= serialPort_DataReceived;
                         serialPort.DataReceived += serialPort_DataReceived;
+                        // The first port that opens is used; the open port takes no other name.
+                        break;
                     }
                 }
             }
@@ -393,17 +405,18 @@ namespace norvoTo
             try
             {
                 // ReadLine blocks this event thread until a full line arrives or ReadTimeout
-                // expires. The line is read here so the task only does the enqueue.
-                string line = serialPort.ReadLine();
-                Task.Run(() =>
+                // expires. Every line waiting is read, and each is enqueued here on this thread,
+                // so the queue keeps the order the board sent them in.
+                do
                 {
+                    string line = serialPort.ReadLine();
                     // The lock keeps Enqueue from running at the same time as a reader taking
                     // items off the queue.
                     lock (queueData)
                     {
                         queueData.Enqueue(line);
                     }
-                });
+                } while (serialPort.BytesToRead > 0);
             }
             catch
             {

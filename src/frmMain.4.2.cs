@@ -117,6 +117,7 @@ namespace norvoTo
 				{
 					fDynoGauges.digitalVoltage.Value = data[3];
 					fDynoGauges.digitalCurrent.Value = data[4];
+					fDynoGauges.digitalPower_in.Value = data[7];
 				}
 				else
 				{
@@ -127,7 +128,6 @@ namespace norvoTo
 				
 				fDynoGauges.digitalTemp1.Value = data[5];
 				fDynoGauges.digitalTemp2.Value = data[6];
-				fDynoGauges.digitalPower_in.Value = data[7];
 				
 				if (miniPRO_Dyno_for_Windows.Properties.Settings.Default["speedunits"].ToString() == "0")
 				{
@@ -569,10 +569,10 @@ namespace norvoTo
                         }
 					}
 					
-					// With no run selected, no table was fetched and the method stops at the first
-					// line.
+					// With no run selected, no table was fetched and the batch stops at the first
+					// line; the chart layout is still resumed below.
 					if (rpmDynoTable1 == null)
-						return;
+						break;
 					// No row was built for this line, so nothing is stored.
 					if (newRow == null)
 					{
@@ -649,11 +649,16 @@ namespace norvoTo
 			efficiency = power_out/power_in*100;
 			kV = rpm/voltage;
 			
-			// Only unit code 2 is converted here: N.mm / 1000 * 0.7375621 gives lbf.ft, and W *
-			// 0.00134102 gives hp.
+			// Unit code 2: N.mm / 1000 * 0.7375621 gives lbf.ft, and W * 0.00134102 gives hp.
+			// Unit code 3: N.mm * 0.1416119 gives ozf.in, and the power is in hp as well.
 			if (dyno_units == 2)
 			{
 				torque = torque / 1000 * 0.7375621f;
+				power_out = power_out * 0.00134102f;
+			}
+			else if (dyno_units == 3)
+			{
+				torque = torque * 0.1416119f;
 				power_out = power_out * 0.00134102f;
 			}
 

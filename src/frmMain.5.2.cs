@@ -269,10 +269,13 @@ namespace norvoTo
             string filePath = System.Windows.Forms.Application.UserAppDataPath + "\\" + "Output.pdf";
             doc.Save(filePath);
             doc.Close(true);
+            imageChart.Dispose();
             this.fPDFViewer = new frmPDFViewer(this);
             this.fPDFViewer.MdiParent = this;
             this.fPDFViewer.pdfViewerControl.Load(filePath);
             this.fPDFViewer.pdfViewerControl.Print(true);
+            // The viewer is never shown; it is let go once printed, with the file it loaded.
+            this.fPDFViewer.Dispose();
             // Puts the dark background back only if it was on at the start. This step is skipped
             // if saving or printing throws, and the chart then stays white.
             if (IsDarkMode == true)

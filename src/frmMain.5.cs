@@ -358,6 +358,7 @@ namespace norvoTo
             // The edited text is written back even on Cancel. Callers copy it into their
             // description only when the result is OK.
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
 
@@ -1010,12 +1011,12 @@ namespace norvoTo
 
         private void AutoRunStatusTimer_Tick(object sender, EventArgs e)
         {
-            // The count is compared with exactly 0 after the decrement, so it must start at 1 or
-            // more for the hand-off to the stop timer and AutoRun to happen. The label assumes one
-            // tick per second.
+            // The hand-off to the stop timer and AutoRun happens once the count is down to 0 or
+            // below, so a start delay of 0 starts at the first tick. The label assumes one tick
+            // per second.
             autorun_timeleft--;
             fDynoGauges.lblAutoRunStatus.Text = "Test will start in: " + Convert.ToString(autorun_timeleft) + " seconds";
-            if (autorun_timeleft == 0)
+            if (autorun_timeleft <= 0)
             {
                 fDynoGauges.lblAutoRunStatus.Text = "Test will finish in: " + Convert.ToString(autorun_stoptime) + " seconds";
                 AutoRunStopTimer.Enabled = true;

@@ -365,6 +365,7 @@ namespace norvoTo
             string filename = Application.UserAppDataPath + "\\Output.pdf";
             doc.Save(filename);
             doc.Close(true);
+            chartimage.Dispose();
             //Load PDF Viewer
             fPDFViewer = new frmPDFViewer(this);
             fPDFViewer.MdiParent = this;
@@ -383,8 +384,10 @@ namespace norvoTo
 
         private void fPDFViewer_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // The field is cleared on close so code that checks it can tell no viewer is open.
-            fPDFViewer = null;
+            // The field is cleared when the viewer it holds closes, so code that checks it can
+            // tell no viewer is open.
+            if (sender == fPDFViewer)
+                fPDFViewer = null;
         }
 
         private void mnuBtnImport_Run1_Click(object sender, EventArgs e)

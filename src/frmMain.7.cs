@@ -154,9 +154,9 @@ namespace norvoTo
                 UpdateRunDesc();
 
                 // remove Datagraph plot of RUN 2
-                fDynoChart.chartDyno.Series[7].Text = "R2: Torque";
-                fDynoChart.chartDyno.Series[8].Text = "R2: Power Out";
-                fDynoChart.chartDyno.Series[9].Text = "R2: Current";
+                fDynoChart.chartDyno.Series[8].Text = "R2: Torque";
+                fDynoChart.chartDyno.Series[9].Text = "R2: Power Out";
+                fDynoChart.chartDyno.Series[10].Text = "R2: Current";
 
             }
             else if (result == DialogResult.No) { }
@@ -208,16 +208,16 @@ namespace norvoTo
                     while (fDynoChart.dataGridRun3.Rows.Count == 0) { }
                 }
 
-                fDynoChart.lblfileName_Run1.Text = "Run_3 - Live";     // remove Run_3 File Name from Label
+                fDynoChart.lblfileName_Run3.Text = "Run_3 - Live";     // remove Run_3 File Name from Label
 
                 desc_Run3 = "Run #3- ";
                 UpdateRunDesc();
 
 
                 // remove Datagraph plot of Run 3
-                fDynoChart.chartDyno.Series[14].Text = "R3: Torque";
-                fDynoChart.chartDyno.Series[15].Text = "R3: Power Out";
-                fDynoChart.chartDyno.Series[17].Text = "R3: Current";
+                fDynoChart.chartDyno.Series[17].Text = "R3: Torque";
+                fDynoChart.chartDyno.Series[18].Text = "R3: Power Out";
+                fDynoChart.chartDyno.Series[19].Text = "R3: Current";
 
             }
             else if (result == DialogResult.No) { }
@@ -307,6 +307,7 @@ namespace norvoTo
 
             DialogResult dialogResult = form.ShowDialog();
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
         #endregion

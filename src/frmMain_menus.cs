@@ -178,6 +178,7 @@ namespace norvoTo
             doc.Save(path);
             // The document is closed once saved. The viewer reads the saved file, not this object.
             doc.Close(true);
+            chartImage.Dispose();
 
             //Launch the PDF file
             fPDFViewer = new frmPDFViewer(this);
@@ -197,7 +198,9 @@ namespace norvoTo
 
         private void fPDFViewer_FormClosed(object sender, FormClosedEventArgs e)
         {
-            fPDFViewer = null;
+            // Only the viewer the field holds clears it; an older one may close after a newer opened.
+            if (sender == fPDFViewer)
+                fPDFViewer = null;
         }
 
         #endregion

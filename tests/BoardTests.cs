@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DynoHost;
 using Xunit;
@@ -12,11 +13,11 @@ namespace DynoTests
     {
         static string Root => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 
-        static void Run(string script, string args)
+        static void Run(string script, string args, string port = "7")
         {
             ProcessStartInfo start = new ProcessStartInfo("bash", Path.Combine(Root, "stubs/dynoboard", script) + " " + args)
             { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["DYNO_PORT"] = "7";
+            start.EnvironmentVariables["DYNO_PORT"] = port;
             using (Process p = Process.Start(start))
             {
                 p.StandardOutput.ReadToEnd();
@@ -66,6 +67,42 @@ namespace DynoTests
         }
 
         [Fact]
+        public void Connect_opens_one_of_two_boards_and_stays_disconnected_when_their_ports_fail_to_open()
+        {
+            Run("board-up.sh", "", "7");
+            Run("board-up.sh", "", "8");
+            try
+            {
+                using (Harness h = new Harness())
+                {
+                    // Both boards match the USB id: the first port that opens is used.
+                    h.Click("mnuBtnConnect");
+                    Assert.Equal("Status: Connected", Panel(h, 0));
+                    Assert.Contains(Panel(h, 1), new[] { "Port: /dev/ttyUSB7", "Port: /dev/ttyUSB8" });
+                    h.Click("mnuBtnDisconnect");
+
+                    // Both pulled out hard: their ports are still listed and recorded, but gone.
+                    foreach (string n in new[] { "7", "8" })
+                    {
+                        string pids = File.ReadAllText(Path.Combine(Root, "stubs/dynoboard/build/ttyUSB" + n + ".pid"));
+                        Process.GetProcessById(int.Parse(Regex.Match(pids, @"socat_pid=(\d+)").Groups[1].Value)).Kill();
+                        for (int i = 0; i < 100 && File.Exists("/dev/ttyUSB" + n); i++)
+                            Harness.Pump(50);
+                    }
+                    h.Click("mnuBtnConnect");
+                    Assert.Equal("Status: Not Connected", Panel(h, 0));
+                    Assert.False(h.Main.mnuBtnStartLoggin.Enabled);
+                    Assert.Equal(Cursors.Arrow, h.Main.Cursor);
+                }
+            }
+            finally
+            {
+                Run("board-down.sh", "7");
+                Run("board-down.sh", "8");
+            }
+        }
+
+        [Fact]
         public void Connect_without_the_board_says_it_was_not_found()
         {
             using (Harness h = new Harness())
@@ -103,6 +140,13 @@ namespace DynoTests
                 Assert.Equal(torque3 / 1000 * 0.7375621f, h.Main.torque, 2);
                 Assert.Equal(torque3 / 1000 * w3 * 0.00134102f, h.Main.power_out, 2);
                 Assert.Equal("Units: English (lb·ft, hp)", Panel(h, 3));
+
+                // Unit code 3: ozf·in and hp.
+                h.Receive(Lines.Line(micros: 200000, counts: 16, inertia: 5000, units: 3, calc: 1));
+                float w4 = 9600 * 0.10472f;
+                float torque4 = (w4 - w3) / 0.05f * 5000 / 1000;
+                Assert.Equal(torque4 * 0.1416119f, h.Main.torque, 0);
+                Assert.Equal(torque4 / 1000 * w4 * 0.00134102f, h.Main.power_out, 2);
             }
         }
     }
