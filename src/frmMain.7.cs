@@ -831,11 +831,11 @@ namespace norvoTo
         private void AutoRunStatusTimer_Tick(object sender, EventArgs e)
         {
             // Decrements before checking, so a start value of 3 shows 2, 1 and then 0 and switches
-            // to AutoRun on the third tick. The handoff happens only when the count reaches
-            // exactly zero.
+            // to AutoRun on the third tick. The handoff happens once the count is down to 0 or
+            // below, so a start value of 0 switches on the first tick.
             autorun_timeleft--;
             fDynoGauges.lblAutoRunStatus.Text = "Maximum ESC Throttle Position will start in: " + Convert.ToString(autorun_timeleft) + " seconds";
-            if (autorun_timeleft == 0)
+            if (autorun_timeleft <= 0)
             {
                 fDynoGauges.lblAutoRunStatus.Visible = false;
                 AutoRunStatusTimer.Enabled = false;
