@@ -27,6 +27,11 @@ namespace DynoTests
 
         public Harness()
         {
+            // Mono's file dialogs open in the folder they last used (~/.mono/mwf_config). When an
+            // earlier run has deleted it, Save stops on a message box that the answer timer, busy
+            // inside the dialog's handler, can't reach; so each test starts them in the temp folder.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue")
+                .Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetTempPath() });
             Main = new frmMain();
             Main.Show();
             Pump();
