@@ -34,9 +34,9 @@ namespace norvoTo
             this.mnuBtnImport = new System.Windows.Forms.ToolStripDropDownButton();
             this.mnuBtnImport_Run1 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
-            this.forRun2ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuBtnImport_Run2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripSeparator();
-            this.forRun3ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuBtnImport_Run3 = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuBtnExport = new System.Windows.Forms.ToolStripDropDownButton();
             this.mnuBtnExport_Run1 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
@@ -100,7 +100,7 @@ namespace norvoTo
             this.AutoRun = new System.Windows.Forms.Timer(this.components);
             this.AutoRunStatusTimer = new System.Windows.Forms.Timer(this.components);
             this.AutoRunStopTimer = new System.Windows.Forms.Timer(this.components);
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnPortInfo = new System.Windows.Forms.Button();
             this.ContinuePlot = new System.Windows.Forms.Timer(this.components);
             this.toolStripTop.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.StatusPanelBar)).BeginInit();
@@ -210,9 +210,9 @@ namespace norvoTo
             this.mnuBtnImport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuBtnImport_Run1,
             this.toolStripMenuItem4,
-            this.forRun2ToolStripMenuItem,
+            this.mnuBtnImport_Run2,
             this.toolStripMenuItem5,
-            this.forRun3ToolStripMenuItem});
+            this.mnuBtnImport_Run3});
             this.mnuBtnImport.Image = ((System.Drawing.Image)(resources.GetObject("mnuBtnImport.Image")));
             this.mnuBtnImport.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.mnuBtnImport.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
@@ -235,26 +235,26 @@ namespace norvoTo
             this.toolStripMenuItem4.Name = "toolStripMenuItem4";
             this.toolStripMenuItem4.Size = new System.Drawing.Size(210, 6);
             // 
-            // forRun2ToolStripMenuItem
+            // mnuBtnImport_Run2
             // 
-            this.forRun2ToolStripMenuItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.forRun2ToolStripMenuItem.Name = "forRun2ToolStripMenuItem";
-            this.forRun2ToolStripMenuItem.Size = new System.Drawing.Size(213, 34);
-            this.forRun2ToolStripMenuItem.Text = "Test Run #2";
-            this.forRun2ToolStripMenuItem.Click += new System.EventHandler(this.forRun2ToolStripMenuItem_Click);
+            this.mnuBtnImport_Run2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.mnuBtnImport_Run2.Name = "mnuBtnImport_Run2";
+            this.mnuBtnImport_Run2.Size = new System.Drawing.Size(213, 34);
+            this.mnuBtnImport_Run2.Text = "Test Run #2";
+            this.mnuBtnImport_Run2.Click += new System.EventHandler(this.mnuBtnImport_Run2_Click);
             // 
             // toolStripMenuItem5
             // 
             this.toolStripMenuItem5.Name = "toolStripMenuItem5";
             this.toolStripMenuItem5.Size = new System.Drawing.Size(210, 6);
             // 
-            // forRun3ToolStripMenuItem
+            // mnuBtnImport_Run3
             // 
-            this.forRun3ToolStripMenuItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.forRun3ToolStripMenuItem.Name = "forRun3ToolStripMenuItem";
-            this.forRun3ToolStripMenuItem.Size = new System.Drawing.Size(213, 34);
-            this.forRun3ToolStripMenuItem.Text = "Test Run #3";
-            this.forRun3ToolStripMenuItem.Click += new System.EventHandler(this.forRun3ToolStripMenuItem_Click);
+            this.mnuBtnImport_Run3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.mnuBtnImport_Run3.Name = "mnuBtnImport_Run3";
+            this.mnuBtnImport_Run3.Size = new System.Drawing.Size(213, 34);
+            this.mnuBtnImport_Run3.Text = "Test Run #3";
+            this.mnuBtnImport_Run3.Click += new System.EventHandler(this.mnuBtnImport_Run3_Click);
             // 
             // mnuBtnExport
             // 
@@ -660,7 +660,7 @@ namespace norvoTo
             this.mnuBtnActivateESC.Name = "mnuBtnActivateESC";
             this.mnuBtnActivateESC.Size = new System.Drawing.Size(186, 35);
             this.mnuBtnActivateESC.Text = "Activate Throttle";
-            this.mnuBtnActivateESC.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.mnuBtnActivateESC.Click += new System.EventHandler(this.mnuBtnActivateESC_Click);
             // 
             // serialPort
             // 
@@ -735,7 +735,7 @@ namespace norvoTo
             // dataTimer
             // 
             this.dataTimer.Interval = 200;
-            this.dataTimer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.dataTimer.Tick += new System.EventHandler(this.dataTimer_Tick);
             // 
             // AutoRun
             // 
@@ -752,16 +752,16 @@ namespace norvoTo
             this.AutoRunStopTimer.Interval = 1000;
             this.AutoRunStopTimer.Tick += new System.EventHandler(this.AutoRunStopTimer_Tick);
             // 
-            // button1
+            // btnPortInfo
             // 
-            this.button1.Location = new System.Drawing.Point(11, 41);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(138, 38);
-            this.button1.TabIndex = 18;
-            this.button1.Text = "Size Info";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnPortInfo.Location = new System.Drawing.Point(11, 41);
+            this.btnPortInfo.Name = "btnPortInfo";
+            this.btnPortInfo.Size = new System.Drawing.Size(138, 38);
+            this.btnPortInfo.TabIndex = 18;
+            this.btnPortInfo.Text = "Size Info";
+            this.btnPortInfo.UseVisualStyleBackColor = true;
+            this.btnPortInfo.Visible = false;
+            this.btnPortInfo.Click += new System.EventHandler(this.btnPortInfo_Click);
             // 
             // ContinuePlot
             // 
@@ -773,7 +773,7 @@ namespace norvoTo
             this.AutoScaleDimensions = new System.Drawing.SizeF(11F, 24F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(2662, 1011);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnPortInfo);
             this.Controls.Add(this.mnuStatus);
             this.Controls.Add(this.toolStripTop);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -409,7 +409,7 @@ namespace norvoTo
             }
         }
 
-        private void forRun2ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuBtnImport_Run2_Click(object sender, EventArgs e)
         {
             OpenFileDialog fd = new OpenFileDialog();
             fd.Title = "Open miniPRO Run File";
@@ -426,7 +426,7 @@ namespace norvoTo
             }
         }
 
-        private void forRun3ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuBtnImport_Run3_Click(object sender, EventArgs e)
         {
             OpenFileDialog fd = new OpenFileDialog();
             fd.Title = "Open miniPRO Run File";

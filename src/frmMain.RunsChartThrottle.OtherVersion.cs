@@ -234,7 +234,7 @@ namespace norvoTo
 
         #region Timer Event
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void dataTimer_Tick(object sender, EventArgs e)
         {
             string[] lines = null;
             //Quickly copies the queued information to local object, then clears the buffer
@@ -805,7 +805,7 @@ namespace norvoTo
 
         #endregion
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void mnuBtnActivateESC_Click(object sender, EventArgs e)
         {
             th_percentage = 0;
             // 6000 is the same target the percentage table gives for 0%. This arms the controller

@@ -293,7 +293,7 @@ namespace norvoTo
 
         #endregion
         #region --------------------- Serial Data Timer_Tick -------------------------------
-        void timer1_Tick(object sender, EventArgs e)
+        void dataTimer_Tick(object sender, EventArgs e)
         {
             string[] dataReceived = null;
             // The queue is drained under the lock into a local copy, so whatever fills it waits
@@ -984,7 +984,7 @@ namespace norvoTo
             AutoRun.Enabled = false;
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void mnuBtnActivateESC_Click(object sender, EventArgs e)
         {
             th_percentage = 0;
             ld_percentage = 0;

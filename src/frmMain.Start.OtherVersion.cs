@@ -47,9 +47,9 @@ namespace norvoTo
         private ToolStripDropDownButton mnuBtnImport;
         private ToolStripMenuItem mnuBtnImport_Run1;
         private ToolStripSeparator toolStripMenuItem4;
-        private ToolStripMenuItem forRun2ToolStripMenuItem;
+        private ToolStripMenuItem mnuBtnImport_Run2;
         private ToolStripSeparator toolStripMenuItem5;
-        private ToolStripMenuItem forRun3ToolStripMenuItem;
+        private ToolStripMenuItem mnuBtnImport_Run3;
         private ToolStripDropDownButton mnuBtnExport;
         private ToolStripMenuItem mnuBtnExport_Run1;
         private ToolStripSeparator toolStripSeparator7;

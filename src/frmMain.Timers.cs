@@ -30,7 +30,7 @@ namespace norvoTo
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnPortInfo_Click(object sender, EventArgs e)
         {
             List<String> AvailableComPorts = ComPortNames("16D0", "0C2B");
 

@@ -200,9 +200,9 @@ namespace norvoTo
         private System.Windows.Forms.ToolStripDropDownButton mnuBtnImport;
         private System.Windows.Forms.ToolStripMenuItem mnuBtnImport_Run1;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
-        private System.Windows.Forms.ToolStripMenuItem forRun2ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuBtnImport_Run2;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;
-        private System.Windows.Forms.ToolStripMenuItem forRun3ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuBtnImport_Run3;
         private System.Windows.Forms.ToolStripDropDownButton mnuBtnExport;
         private System.Windows.Forms.ToolStripMenuItem mnuBtnExport_Run1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
@@ -256,7 +256,7 @@ namespace norvoTo
         private System.Windows.Forms.ToolStripMenuItem mnuBtnPrintPreviewChartSummary;
         public System.Windows.Forms.StatusBar mnuStatus;
         public System.Windows.Forms.Timer AutoRunStopTimer;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnPortInfo;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator14;
         public System.Windows.Forms.Timer ContinuePlot;

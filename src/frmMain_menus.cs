@@ -228,7 +228,7 @@ namespace norvoTo
             }
         }
 
-        private void forRun2ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuBtnImport_Run2_Click(object sender, EventArgs e)
         {
             OpenFileDialog openDialog = new OpenFileDialog();
             openDialog.Title = "Open miniPRO Run File";
@@ -244,7 +244,7 @@ namespace norvoTo
             }
         }
 
-        private void forRun3ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuBtnImport_Run3_Click(object sender, EventArgs e)
         {
             OpenFileDialog openDialog = new OpenFileDialog();
             openDialog.Title = "Open miniPRO Run File";

@@ -104,7 +104,7 @@ namespace DynoTests
                     // Open ▸ Test Run #3: run 3 gets the same rows and values; the file name becomes
                     // its label, description and legend; the chart draws its points.
                     h.Answer(FileDialog("Open miniPRO Run File", path));
-                    h.Click("forRun3ToolStripMenuItem");
+                    h.Click("mnuBtnImport_Run3");
                     DataTable run3 = h.Data.Tables["Run_3"];
                     Assert.Equal(saved.Select(r => r.ItemArray), run3.Rows.Cast<DataRow>().Select(r => r.ItemArray));
                     Assert.Equal(24, h.Chart.dataGridRun3.RowCount);

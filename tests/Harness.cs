@@ -76,7 +76,7 @@ namespace DynoTests
         /// <summary>Raises a timer's Tick the way the running timer would.</summary>
         public void Tick(string timer)
         {
-            Call(timer == "dataTimer" ? "timer1_Tick" : timer + "_Tick", this, EventArgs.Empty);
+            Call(timer + "_Tick", this, EventArgs.Empty);
         }
 
         public frmDynoGauges Gauges => (frmDynoGauges)Get("fDynoGauges");
