@@ -23,7 +23,7 @@ namespace norvoTo
     {
         #region  --------------------- Menu Logger Controls -------------------------------
 
-        #region mnBtnStartLogginRun2_Click
+        #region mnuBtnStartLogginRun2_Click
         // Start Logger - Run 2
         private void mnuBtnStartLogginRun2_Click(object sender, EventArgs e)
         {
@@ -53,7 +53,7 @@ namespace norvoTo
             }
         }
         #endregion
-        #region mnBtnStartLogginRun3_Click
+        #region mnuBtnStartLogginRun3_Click
         // Start Logger - Run 3
         private void mnuBtnStartLogginRun3_Click(object sender, EventArgs e)
         {
@@ -80,7 +80,7 @@ namespace norvoTo
         #endregion
 
         #region --------------------- Loggin Clear results within the menu Buttons -------------------------------
-        #region mnBtnClearResultRun1_Click
+        #region mnuBtnClearRun1_Click
         // Clear Results - Run 1
         private void mnuBtnClearRun1_Click(object sender, EventArgs e)
         {
@@ -148,7 +148,7 @@ namespace norvoTo
             }
         }
         #endregion
-        #region mnBtnClearResultRun2_Click
+        #region mnuBtnClearRun2_Click
         // Clear Results - Run 2
         private void mnuBtnClearRun2_Click(object sender, EventArgs e)
         {
@@ -214,7 +214,7 @@ namespace norvoTo
 
         #endregion
 
-        #region mnBtnClearResultRun3_Click
+        #region mnuBtnClearRun3_Click
         // Clear Results - Run 3
         private void mnuBtnClearRun3_Click(object sender, EventArgs e)
         {        
