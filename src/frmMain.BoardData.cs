@@ -431,7 +431,7 @@ namespace norvoTo
 		private void LineReceived(string[] data)
 		{
 			System.Data.DataRow newRow = null;
-            System.Data.DataTable rpmDynoTable1 = null;
+            System.Data.DataTable runTable = null;
 			
 	        // Layout is suspended for the whole batch so the chart redraws once at the end, not
 	        // per row.
@@ -475,8 +475,8 @@ namespace norvoTo
 					{
                         // The table is fetched once per batch, for the first selected run that
                         // reaches this point.
-                        if (rpmDynoTable1 == null)
-                            rpmDynoTable1 = GetTable(1);
+                        if (runTable == null)
+                            runTable = GetTable(1);
 						if (!fDynoGauges.chkElectric.Checked)
 						{
 							newRow = addPoints(1, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
@@ -509,8 +509,8 @@ namespace norvoTo
 					
 					if (optRun2.Checked == true)
 					{
-						if (rpmDynoTable1 == null)
-							rpmDynoTable1 = GetTable(2);
+						if (runTable == null)
+							runTable = GetTable(2);
 						if (!fDynoGauges.chkElectric.Checked)
 						{
 							newRow = addPoints(2, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
@@ -540,8 +540,8 @@ namespace norvoTo
 					
 					if (optRun3.Checked == true)
 					{
-						if (rpmDynoTable1 == null)
-							rpmDynoTable1 = GetTable(3);
+						if (runTable == null)
+							runTable = GetTable(3);
 						if (!fDynoGauges.chkElectric.Checked)
 						{
 							newRow = addPoints(3, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
@@ -571,7 +571,7 @@ namespace norvoTo
 					
 					// With no run selected, no table was fetched and the batch stops at the first
 					// line; the chart layout is still resumed below.
-					if (rpmDynoTable1 == null)
+					if (runTable == null)
 						break;
 					// No row was built for this line, so nothing is stored.
 					if (newRow == null)
@@ -594,7 +594,7 @@ namespace norvoTo
 					
 					// Added after the stop check, so the sample that triggers the stop is still
 					// stored.
-					rpmDynoTable1.Rows.Add(newRow);
+					runTable.Rows.Add(newRow);
 				}
 				catch
 				{}

@@ -304,37 +304,37 @@ namespace norvoTo
             fSummary.txtMaxEfficiency3.Text,fSummary.txtMaxTemp1_3.Text + fSummary.txtMaxTemp1_3_RPM.Text,fSummary.txtMaxTemp2_3.Text + fSummary.txtMaxTemp2_3_RPM.Text });
 
             maxSummaryGrid.DataSource = dataTable;
-            PdfGridRowStyle mghs = new PdfGridRowStyle();
-            mghs.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 8);
-            mghs.TextBrush = PdfBrushes.Black;
+            PdfGridRowStyle Gridstyle = new PdfGridRowStyle();
+            Gridstyle.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 8);
+            Gridstyle.TextBrush = PdfBrushes.Black;
             // Rows 0 to 2 are the three data rows added above. The header row is styled
             // separately, so adding or removing a run row means changing these indexes.
             maxSummaryGrid.Rows[0].Height = 15;
             maxSummaryGrid.Rows[1].Height = 15;
             maxSummaryGrid.Rows[2].Height = 15;
-            maxSummaryGrid.Rows[0].Style = mghs;
-            maxSummaryGrid.Rows[1].Style = mghs;
-            maxSummaryGrid.Rows[2].Style = mghs;
+            maxSummaryGrid.Rows[0].Style = Gridstyle;
+            maxSummaryGrid.Rows[1].Style = Gridstyle;
+            maxSummaryGrid.Rows[2].Style = Gridstyle;
 
             // Columns 1 (Rpm) and 8 (Efficiency) are narrowed to 50 points. The other columns
             // share the remaining width.
             maxSummaryGrid.Columns[1].Width = 50;
             maxSummaryGrid.Columns[8].Width = 50;
 
-            PdfStringFormat hgsf1 = new PdfStringFormat();
-            hgsf1.Alignment = PdfTextAlignment.Center;
-            hgsf1.LineAlignment = PdfVerticalAlignment.Middle;
-            maxSummaryGrid.Columns[0].Format = hgsf1;
-            maxSummaryGrid.Columns[1].Format = hgsf1;
-            maxSummaryGrid.Columns[2].Format = hgsf1;
-            maxSummaryGrid.Columns[3].Format = hgsf1;
-            maxSummaryGrid.Columns[4].Format = hgsf1;
-            maxSummaryGrid.Columns[5].Format = hgsf1;
-            maxSummaryGrid.Columns[6].Format = hgsf1;
-            maxSummaryGrid.Columns[7].Format = hgsf1;
-            maxSummaryGrid.Columns[8].Format = hgsf1;
-            maxSummaryGrid.Columns[9].Format = hgsf1;
-            maxSummaryGrid.Columns[10].Format = hgsf1;
+            PdfStringFormat tmpStrFormat = new PdfStringFormat();
+            tmpStrFormat.Alignment = PdfTextAlignment.Center;
+            tmpStrFormat.LineAlignment = PdfVerticalAlignment.Middle;
+            maxSummaryGrid.Columns[0].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[1].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[2].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[3].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[4].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[5].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[6].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[7].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[8].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[9].Format = tmpStrFormat;
+            maxSummaryGrid.Columns[10].Format = tmpStrFormat;
 
             PdfGridBuiltinStyleSettings settings = new PdfGridBuiltinStyleSettings();
             settings.ApplyStyleForBandedRows = true;
@@ -356,9 +356,9 @@ namespace norvoTo
             // This black rectangle is 633 by 452 at (100, 100). The image is placed at (101, 101),
             // sized 631 by 450, so a 1-point black frame shows on every side. 100 + 633 = 733 and
             // 101 + 631 = 732.
-            RectangleF bounds4 = new RectangleF(100, 100, 633, 452);
-            PdfBrush brush2 = new PdfSolidBrush(Color.Black);
-            graphics.DrawRectangle(brush2, bounds4);
+            RectangleF rect = new RectangleF(100, 100, 633, 452);
+            PdfBrush border = new PdfSolidBrush(Color.Black);
+            graphics.DrawRectangle(border, rect);
             page.Graphics.DrawImage(image, new System.Drawing.RectangleF(101, 101, 631, 450));
             // The same file in the user's application data folder is overwritten on every preview.
             // The document is saved and closed before the viewer loads it.
@@ -392,15 +392,15 @@ namespace norvoTo
 
         private void mnuBtnImport_Run1_Click(object sender, EventArgs e)
         {
-            OpenFileDialog fd = new OpenFileDialog();
-            fd.Title = "Open miniPRO Run File";
-            fd.Filter = "miniPRO Run|*.csv";
-            if (fd.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openDialog = new OpenFileDialog();
+            openDialog.Title = "Open miniPRO Run File";
+            openDialog.Filter = "miniPRO Run|*.csv";
+            if (openDialog.ShowDialog() == DialogResult.OK)
             {
                 // SafeFileName is the file name without its folder. It becomes the run
                 // description, which later serves as the default name when exporting.
-                string fileName = fd.SafeFileName;
-                string pathname = fd.FileName;
+                string fileName = openDialog.SafeFileName;
+                string pathname = openDialog.FileName;
                 //Import Data From CSV File To Selected Data Grid
                 fDynoChart.chartDyno_importCSV(fileName, pathname, 1);
 
@@ -411,13 +411,13 @@ namespace norvoTo
 
         private void mnuBtnImport_Run2_Click(object sender, EventArgs e)
         {
-            OpenFileDialog fd = new OpenFileDialog();
-            fd.Title = "Open miniPRO Run File";
-            fd.Filter = "miniPRO Run|*.csv";
-            if (fd.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openDialog = new OpenFileDialog();
+            openDialog.Title = "Open miniPRO Run File";
+            openDialog.Filter = "miniPRO Run|*.csv";
+            if (openDialog.ShowDialog() == DialogResult.OK)
             {
-                string fileName = fd.SafeFileName;
-                string pathname = fd.FileName;
+                string fileName = openDialog.SafeFileName;
+                string pathname = openDialog.FileName;
                 //Import Data From CSV File To Selected Data Grid
                 fDynoChart.chartDyno_importCSV(fileName, pathname, 2);
 
@@ -428,13 +428,13 @@ namespace norvoTo
 
         private void mnuBtnImport_Run3_Click(object sender, EventArgs e)
         {
-            OpenFileDialog fd = new OpenFileDialog();
-            fd.Title = "Open miniPRO Run File";
-            fd.Filter = "miniPRO Run|*.csv";
-            if (fd.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openDialog = new OpenFileDialog();
+            openDialog.Title = "Open miniPRO Run File";
+            openDialog.Filter = "miniPRO Run|*.csv";
+            if (openDialog.ShowDialog() == DialogResult.OK)
             {
-                string fileName = fd.SafeFileName;
-                string pathname = fd.FileName;
+                string fileName = openDialog.SafeFileName;
+                string pathname = openDialog.FileName;
                 //Import Data From CSV File To Selected Data Grid
                 fDynoChart.chartDyno_importCSV(fileName, pathname, 3);
 
@@ -447,15 +447,15 @@ namespace norvoTo
         {
             //resort run
             fDynoChart.dataGridRun1.Sort(fDynoChart.dataGridRun1.Columns[11], ListSortDirection.Ascending);
-            SaveFileDialog fd = new SaveFileDialog();
-            fd.Title = "Export miniPRO Run File";
-            fd.Filter = "miniPRO Run|*.csv";
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Title = "Export miniPRO Run File";
+            saveDialog.Filter = "miniPRO Run|*.csv";
             // The dialog starts with the run description, which is the imported file name when the
             // run came from a CSV file.
-            fd.FileName = desc_Run1;
-            if (fd.ShowDialog() == DialogResult.OK)
+            saveDialog.FileName = desc_Run1;
+            if (saveDialog.ShowDialog() == DialogResult.OK)
             {
-                string pathname = fd.FileName;
+                string pathname = saveDialog.FileName;
                 //Export Data From Selected Data Grid To CSV File
                 fDynoChart.chartDyno_exportCSV(pathname, fDynoChart.dataGridRun1);
             }
@@ -465,13 +465,13 @@ namespace norvoTo
         {
             //resort run
             fDynoChart.dataGridRun2.Sort(fDynoChart.dataGridRun2.Columns[11], ListSortDirection.Ascending);
-            SaveFileDialog fd = new SaveFileDialog();
-            fd.Title = "Export miniPRO Run File";
-            fd.Filter = "miniPRO Run|*.csv";
-            fd.FileName = desc_Run2;
-            if (fd.ShowDialog() == DialogResult.OK)
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Title = "Export miniPRO Run File";
+            saveDialog.Filter = "miniPRO Run|*.csv";
+            saveDialog.FileName = desc_Run2;
+            if (saveDialog.ShowDialog() == DialogResult.OK)
             {
-                string pathname = fd.FileName;
+                string pathname = saveDialog.FileName;
                 //Export Data From Selected Data Grid To CSV File
                 fDynoChart.chartDyno_exportCSV(pathname, fDynoChart.dataGridRun2);
             }
@@ -481,13 +481,13 @@ namespace norvoTo
         {
             //resort run
             fDynoChart.dataGridRun3.Sort(fDynoChart.dataGridRun3.Columns[11], ListSortDirection.Ascending);
-            SaveFileDialog fd = new SaveFileDialog();
-            fd.Title = "Export miniPRO Run File";
-            fd.Filter = "miniPRO Run|*.csv";
-            fd.FileName = desc_Run3;
-            if (fd.ShowDialog() == DialogResult.OK)
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Title = "Export miniPRO Run File";
+            saveDialog.Filter = "miniPRO Run|*.csv";
+            saveDialog.FileName = desc_Run3;
+            if (saveDialog.ShowDialog() == DialogResult.OK)
             {
-                string pathname = fd.FileName;
+                string pathname = saveDialog.FileName;
                 //Export Data From Selected Data Grid To CSV File
                 fDynoChart.chartDyno_exportCSV(pathname, fDynoChart.dataGridRun3);
             }

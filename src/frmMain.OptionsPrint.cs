@@ -166,8 +166,8 @@ namespace norvoTo
             doc.PageSettings.Margins.All = 15;
             PdfPage pPage = doc.Pages.Add();
             PdfGraphics graph = pPage.Graphics;
-            PdfFont Heaading1 = new PdfStandardFont(PdfFontFamily.TimesRoman, 16.0f);
-            graph.DrawString("Max. Summary Results", Heaading1, PdfBrushes.Black, new PointF(0, 0));
+            PdfFont font = new PdfStandardFont(PdfFontFamily.TimesRoman, 16.0f);
+            graph.DrawString("Max. Summary Results", font, PdfBrushes.Black, new PointF(0, 0));
             PdfGrid pdfGrid = new PdfGrid();
             System.Data.DataTable table = new System.Data.DataTable();
             table.Columns.Add("Description");
@@ -209,17 +209,17 @@ namespace norvoTo
                 this.fSummary.txtMaxTemp2_3.Text+this.fSummary.txtMaxTemp2_3_RPM.Text
             });
             pdfGrid.DataSource = table;
-            PdfGridRowStyle headerStyle = new PdfGridRowStyle();
-            headerStyle.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 8);
-            headerStyle.TextBrush = PdfBrushes.Black;
+            PdfGridRowStyle rowStyle = new PdfGridRowStyle();
+            rowStyle.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 8);
+            rowStyle.TextBrush = PdfBrushes.Black;
             // Rows 0 to 2 are the three run rows built from the table. The grid's own header row
             // takes its column names from the DataTable.
             pdfGrid.Rows[0].Height = 15;
             pdfGrid.Rows[1].Height = 15;
             pdfGrid.Rows[2].Height = 15;
-            pdfGrid.Rows[0].Style = headerStyle;
-            pdfGrid.Rows[1].Style = headerStyle;
-            pdfGrid.Rows[2].Style = headerStyle;
+            pdfGrid.Rows[0].Style = rowStyle;
+            pdfGrid.Rows[1].Style = rowStyle;
+            pdfGrid.Rows[2].Style = rowStyle;
             // Sets the width of the Rpm and Efficiency columns. The other columns share the
             // remaining page width.
             pdfGrid.Columns[1].Width = 50;
@@ -266,7 +266,7 @@ namespace norvoTo
             graph.DrawRectangle(solidBrush, rect);
             pPage.Graphics.DrawImage(image, new RectangleF(101, 101, 631, 450));
             // Each print overwrites the same Output.pdf in the per-user application data folder.
-            string filePath = System.Windows.Forms.Application.UserAppDataPath + "\\" + "Output.pdf";
+            string filePath = System.Windows.Forms.Application.UserAppDataPath + "\\Output.pdf";
             doc.Save(filePath);
             doc.Close(true);
             imageChart.Dispose();

@@ -201,13 +201,13 @@ namespace norvoTo
         {
             // The splash screen runs on its own thread, so it keeps painting while this thread
             // sleeps and builds the main window.
-            Thread trd = new Thread(SplashStart);
-            trd.Start();
+            Thread t = new Thread(SplashStart);
+            t.Start();
             // Startup always takes at least 2.5 seconds, because this thread sleeps before the
             // controls are built.
             Thread.Sleep(2500);
             this.InitializeComponent();
-            trd.Abort();
+            t.Abort();
         }
 
         /// <summary>
