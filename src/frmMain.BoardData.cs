@@ -484,7 +484,7 @@ namespace norvoTo
 						else
 						{
 							// In electric mode voltage and current are stored as zero.
-							newRow = addPoints(1, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse("0"), float.Parse("0"), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(1, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						
 						// Labels are rewritten only when the unit system differs from the last one
@@ -517,7 +517,7 @@ namespace norvoTo
 						}
 						else
 						{
-							newRow = addPoints(2, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse("0"), float.Parse("0"), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(2, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						
 						if (lastUnit != strUnits)
@@ -548,7 +548,7 @@ namespace norvoTo
 						}
 						else
 						{
-							newRow = addPoints(3, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse("0"), float.Parse("0"), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(3, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						
 						if (lastUnit != strUnits)
@@ -579,11 +579,6 @@ namespace norvoTo
 						continue;
 					}
 
-					float tourque = (float)newRow["torque"];
-					float powerout = (float)newRow["power_out"];
-					
-					TimeSpan time_diff = new TimeSpan(DateTime.Now.Ticks - startDate.Ticks);
-					
 					// Auto stop happens once elapsed seconds reach the th_stoptime setting, unless
 					// plotting is manual.
 					if (!manualPlot && frequency >= int.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["th_stoptime"].ToString()))

@@ -49,7 +49,7 @@ namespace norvoTo
             }
             else
             {
-                DialogResult result = MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion
@@ -73,7 +73,7 @@ namespace norvoTo
             }
             else
             {
-                DialogResult result = MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion
@@ -782,7 +782,7 @@ namespace norvoTo
                 fDynoGauges.loadPosition.Value = ld_percentage / 5;
 
                 // Initializes the ESC and activates the ESC
-                TrySetTarget(0, ushort.Parse(th_percentage_converted.ToString()));
+                TrySetTarget(0, (ushort)th_percentage_converted);
 
                 ActivatedAutoRun = true;
                 // Both delays come from the settings and are parsed as integers. A missing or
@@ -794,7 +794,7 @@ namespace norvoTo
             }
             else
             {
-                DialogResult result = MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
         }
@@ -811,7 +811,7 @@ namespace norvoTo
                 fDynoGauges.loadPosition.Value = ld_percentage / 5;
 
                 // Initializes the ESC and activates the ESC
-                TrySetTarget(0, ushort.Parse(th_percentage_converted.ToString()));
+                TrySetTarget(0, (ushort)th_percentage_converted);
 
                 ActivatedAutoRun = true;
                 StartAutoRunTimer(int.Parse(Settings.Default["th_time"].ToString()), int.Parse(Settings.Default["th_stoptime"].ToString()));
@@ -822,7 +822,7 @@ namespace norvoTo
             }
             else
             {
-                DialogResult result = MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
         }
@@ -839,7 +839,7 @@ namespace norvoTo
                 fDynoGauges.loadPosition.Value = ld_percentage / 5;
 
                 // Initializes the ESC and activates the ESC
-                TrySetTarget(0, ushort.Parse(th_percentage_converted.ToString()));
+                TrySetTarget(0, (ushort)th_percentage_converted);
 
                 ActivatedAutoRun = true;
                 StartAutoRunTimer(int.Parse(Settings.Default["th_time"].ToString()), int.Parse(Settings.Default["th_stoptime"].ToString()));
@@ -850,7 +850,7 @@ namespace norvoTo
             }
             else
             {
-                DialogResult result = MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("You cannot overwrite an Existing Test. Please delete this test or select new one to continue.", "Error Chart-01", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
         }

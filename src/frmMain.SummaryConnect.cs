@@ -301,8 +301,7 @@ namespace norvoTo
             // empty list shows the driver message, and no port is opened.
             List<string> comList = ComPortNames("16D0", "0C2B");
 
-            string[] ports = null;
-            ports = SerialPort.GetPortNames();
+            string[] ports = SerialPort.GetPortNames();
 
             if (comList.Count > 0)
             {
