@@ -25,9 +25,9 @@ namespace norvoTo
 				{
 					// Elapsed time since the first sample, with the timestamp divided by
 					// 1,000,000.
-					frequency_gauge = float.Parse(data[14]) - float.Parse(currentTime.ToString());
-					frequency_gauge = frequency_gauge / (1000 * 1000);					
-					dyno_calc(float.Parse(data[3]), float.Parse(data[4]), int.Parse(data[18]), frequency_gauge, float.Parse(data[16]), float.Parse(data[19]), int.Parse(data[20]), int.Parse(data[8]));					
+					elapsedTime_gauge = float.Parse(data[14]) - float.Parse(runStartTime.ToString());
+					elapsedTime_gauge = elapsedTime_gauge / (1000 * 1000);					
+					dyno_calc(float.Parse(data[3]), float.Parse(data[4]), int.Parse(data[18]), elapsedTime_gauge, float.Parse(data[16]), float.Parse(data[19]), int.Parse(data[20]), int.Parse(data[8]));					
 				}
 				// The computed values are written back into the board's own field positions, so
 				// the code below reads the same indexes either way: 0 rpm, 1 torque, 2 power out,
@@ -131,16 +131,16 @@ namespace norvoTo
 				
 				if (miniPRO_Dyno_for_Windows.Properties.Settings.Default["speedunits"].ToString() == "0")
 				{
-					convertionfactor = 0.00223694f;
+					speedFactor = 0.00223694f;
 				}
 				else
 				{
-					convertionfactor = 0.003600006f;
+					speedFactor = 0.003600006f;
 				}
 					
 				// The voltage passed here is read back from the display, so in electric mode it is
 				// always "0". The displays must be set before this call.
-				fDynoGauges.set_gaugeRPM(float.Parse(rpmVal), float.Parse(fDynoGauges.digitalVoltage.Value), float.Parse(data[0]), convertionfactor);
+				fDynoGauges.set_gaugeRPM(float.Parse(rpmVal), float.Parse(fDynoGauges.digitalVoltage.Value), float.Parse(data[0]), speedFactor);
 				fDynoGauges.set_gaugeTorque(float.Parse(data[1]));
 				fDynoGauges.set_gaugePower(float.Parse(data[2]));
 
@@ -428,7 +428,7 @@ namespace norvoTo
 			{}
 		}
 		
-		private void LineReceived(string[] data)
+		private void LineReceived(string[] lines)
 		{
 			System.Data.DataRow newRow = null;
             System.Data.DataTable runTable = null;
@@ -437,26 +437,26 @@ namespace norvoTo
 	        // per row.
 	        fDynoChart.chartDyno.SuspendLayout() ; //suspend the chart layout logics
 
-			foreach (string str in data)
+			foreach (string line in lines)
 			{
 				try
 				{
 					// A line that fails to parse is skipped by the catch, and the remaining lines
 					// still go in.
-					string[] dataSplit = str.Split(',');
+					string[] dataSplit = line.Split(',');
 					
 					// The first sample's timestamp becomes the zero point for elapsed time. A
 					// timestamp that is itself 0 sets the zero point again.
-					if (currentTime == 0)
+					if (runStartTime == 0)
 					{
-						currentTime = float.Parse(dataSplit[14]);
+						runStartTime = float.Parse(dataSplit[14]);
 					}
 
-					frequency = float.Parse(dataSplit[14]) - float.Parse(currentTime.ToString());
-					frequency = frequency / (1000 * 1000);
+					elapsedTime = float.Parse(dataSplit[14]) - float.Parse(runStartTime.ToString());
+					elapsedTime = elapsedTime / (1000 * 1000);
 					if (int.Parse(dataSplit[21]) == 1)
 					{
-						dyno_calc(float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), int.Parse(dataSplit[18]), frequency, float.Parse(dataSplit[16]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]), int.Parse(dataSplit[8]));
+						dyno_calc(float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), int.Parse(dataSplit[18]), elapsedTime, float.Parse(dataSplit[16]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]), int.Parse(dataSplit[8]));
 						dataSplit[0] = System.Convert.ToString(rpm);
 						dataSplit[1] = System.Convert.ToString(torque);
 						dataSplit[2] = System.Convert.ToString(power_out);
@@ -479,12 +479,12 @@ namespace norvoTo
                             runTable = GetTable(1);
 						if (!fDynoGauges.chkElectric.Checked)
 						{
-							newRow = addPoints(1, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(1, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), elapsedTime, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						else
 						{
 							// In electric mode voltage and current are stored as zero.
-							newRow = addPoints(1, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(1, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), elapsedTime, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						
 						// Labels are rewritten only when the unit system differs from the last one
@@ -513,11 +513,11 @@ namespace norvoTo
 							runTable = GetTable(2);
 						if (!fDynoGauges.chkElectric.Checked)
 						{
-							newRow = addPoints(2, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(2, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), elapsedTime, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						else
 						{
-							newRow = addPoints(2, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(2, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), elapsedTime, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						
 						if (lastUnit != strUnits)
@@ -544,11 +544,11 @@ namespace norvoTo
 							runTable = GetTable(3);
 						if (!fDynoGauges.chkElectric.Checked)
 						{
-							newRow = addPoints(3, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(3, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), float.Parse(dataSplit[3]), float.Parse(dataSplit[4]), float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), elapsedTime, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						else
 						{
-							newRow = addPoints(3, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), frequency, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
+							newRow = addPoints(3, float.Parse(dataSplit[0]), float.Parse(dataSplit[1]), float.Parse(dataSplit[2]), 0, 0, float.Parse(dataSplit[5]), float.Parse(dataSplit[6]), float.Parse(dataSplit[7]), float.Parse(dataSplit[8]), float.Parse(dataSplit[9]), float.Parse(dataSplit[12]), elapsedTime, float.Parse(dataSplit[10]), float.Parse(dataSplit[16]), int.Parse(dataSplit[18]), float.Parse(dataSplit[19]), int.Parse(dataSplit[20]));
 						}
 						
 						if (lastUnit != strUnits)
@@ -581,7 +581,7 @@ namespace norvoTo
 
 					// Auto stop happens once elapsed seconds reach the th_stoptime setting, unless
 					// plotting is manual.
-					if (!manualPlot && frequency >= int.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["th_stoptime"].ToString()))
+					if (!manualPlot && elapsedTime >= int.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["th_stoptime"].ToString()))
 					{
 						fDynoGauges.StopESC();
 						ActivatedAutoRun = false;

@@ -142,11 +142,10 @@ namespace norvoTo
             fDynoChart.chartDyno.Legends[2].Text = desc_Run2;
             fDynoChart.chartDyno.Legends[3].Text = desc_Run3;
         }
-        public void selectTabRun(int run_num)
+        public void selectTabRun(int tabIndex)
         {
-            // run_num is used directly as the tab index, so it must be a valid index for
-            // tabControl.
-            fDynoChart.tabControl.SelectedIndex = run_num;
+            // Tabs 0 to 2 hold runs 1 to 3.
+            fDynoChart.tabControl.SelectedIndex = tabIndex;
         }
         /// <summary>
         /// Builds a one-page landscape Letter PDF holding a table of peak values for runs 1 to 3

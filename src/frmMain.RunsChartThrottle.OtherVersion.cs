@@ -544,7 +544,7 @@ namespace norvoTo
 
         public void resetTime()
         {
-            currentTime = 0;
+            runStartTime = 0;
         }
 
         private void optRun1_Click(object sender, EventArgs e)

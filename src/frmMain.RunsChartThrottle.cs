@@ -627,13 +627,13 @@ namespace norvoTo
         #endregion
 
         #region Update Series of Chart
-        public void updateSeries(string run_num, string x_axis, string y_axis, int series_num)
+        public void updateSeries(string tableName, string x_axis, string y_axis, int series_num)
         {
             // A new binding model is made on every call. The x and y names must match column names
             // in the table, or the series has nothing to plot.
-            model = new ChartDataBindModel(dynoDs, run_num); // Data Binding
+            model = new ChartDataBindModel(dynoDs, tableName); // Data Binding
 
-            // Bind the run_num from the dataset to the chart to pull out the data result
+            // Bind the tableName from the dataset to the chart to pull out the data result
             model.XName = x_axis;
             model.YNames = new string[] { y_axis };
             fDynoChart.chartDyno.Series[series_num].SeriesModel = model; // Plot the new data to the chart
@@ -664,7 +664,7 @@ namespace norvoTo
         #endregion 
         #endregion
 
-        public void resetTime() { currentTime = 0.0f; }
+        public void resetTime() { runStartTime = 0.0f; }
 
         private void optRun1_Click(object sender, EventArgs e)
         {

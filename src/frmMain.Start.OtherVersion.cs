@@ -21,11 +21,11 @@ namespace norvoTo
         public int pulley_flywheel;
         public int pulley_motor;
         public int num_markers;
-        public float currentTime;
+        public float runStartTime;
         public int th_percentage;
         public int th_percentage_converted;
-        public float frequency;
-        public float frequency_gauge;
+        public float elapsedTime;
+        public float elapsedTime_gauge;
         private const string TBL_RUN_1 = "Run_1";
         private const string TBL_RUN_2 = "Run_2";
         private const string TBL_RUN_3 = "Run_3";
@@ -111,7 +111,7 @@ namespace norvoTo
         public string desc_Run2 = "Run #2- ";
         public string desc_Run3 = "Run #3- ";
         public string strUnits = "";
-        public float convertionfactor = 0f;
+        public float speedFactor = 0f;
         public float maxRPM1 = 0f;
         public float maxPower_in1 = 0f;
         public float maxPower_in1_RPM = 0f;

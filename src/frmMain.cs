@@ -43,18 +43,18 @@ namespace norvoTo
         public string desc_Run2 = "Test #2- ";
         public string desc_Run3 = "Test #3- ";
 
-        public float currentTime = 0;
+        public float runStartTime = 0;
         public int th_percentage = 0;
         public int ld_percentage = 0;
         public int th_percentage_converted = 0;
-        public float frequency = 0;
-        public float frequency_gauge = 0;
+        public float elapsedTime = 0;
+        public float elapsedTime_gauge = 0;
         /// <summary>
         /// New variables section
         /// </summary>
         public string strUnits = "";
 
-        public float convertionfactor = 0.00F;  // divide by 60 for rpm based, 2Pi for rads
+        public float speedFactor = 0.00F;  // rpm to speed for the speed readout, set from the speedunits setting
 
         /// <summary>
         /// Each maxXxx value is paired with an _RPM field holding the speed at which that peak was

@@ -48,7 +48,7 @@ namespace DynoTests
                 Assert.Equal(6, h.Chart.dataGridRun1.RowCount);
                 Assert.Equal(1, h.Chart.dataGridRun2.RowCount);
                 // FAULT (not checked): the first row's rpm/torque come out wrong (-225 rpm here).
-                // resetTime() only zeroes currentTime; dyno_calc keeps time_1 and
+                // resetTime() only zeroes runStartTime; dyno_calc keeps time_1 and
                 // angular_velocity_1 from the gauges' last sample (on another time base), so the
                 // first logged sample gets delta_t = 0 - 1.0 s. Rows from the second on are checked.
                 for (int i = 1; i < run.Rows.Count; i++)
