@@ -501,13 +501,10 @@ namespace norvoTo
 
 			for(int idx = 0; idx < fDynoChart.chartDyno.Series.Count; idx++)
 			{
-				// Every series is already Line. Enum.Parse with ignoreCase true turns the name
-				// "Line" into the enum value. An unknown name would throw ArgumentException.
-				fDynoChart.chartDyno.Series[idx].Type = (Syncfusion.Windows.Forms.Chart.ChartSeriesType)(Enum.Parse (typeof (Syncfusion.Windows.Forms.Chart.ChartSeriesType), "Line", true));
+				fDynoChart.chartDyno.Series[idx].Type = Syncfusion.Windows.Forms.Chart.ChartSeriesType.Line;
 				fDynoChart.chartDyno.Series[idx].Style.Border.Width = 3; 
 			}
-			// The palette is parsed by name the same way and throws on an unknown name.
-			fDynoChart.chartDyno.Palette = (Syncfusion.Windows.Forms.Chart.ChartColorPalette)(Enum.Parse (typeof (Syncfusion.Windows.Forms.Chart.ChartColorPalette), "Pastel", true));
+			fDynoChart.chartDyno.Palette = Syncfusion.Windows.Forms.Chart.ChartColorPalette.Pastel;
 			
 			fDynoChart.chartDyno.ChartArea.Watermark.Image = fDynoChart.watermarkWhite.Image;
 			// The watermark is drawn at half opacity behind the plot in the far corner on both

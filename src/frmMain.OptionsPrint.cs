@@ -237,11 +237,6 @@ namespace norvoTo
             pdfGrid.Columns[8].Format = align;
             pdfGrid.Columns[9].Format = align;
             pdfGrid.Columns[10].Format = align;
-            // These settings are never passed to ApplyBuiltinStyle, so the built-in style is
-            // applied without them.
-            PdfGridBuiltinStyleSettings gridsetting = new PdfGridBuiltinStyleSettings();
-            gridsetting.ApplyStyleForBandedRows = true;
-            gridsetting.ApplyStyleForHeaderRow = true;
             pdfGrid.ApplyBuiltinStyle(PdfGridBuiltinStyle.GridTable1Light);
             // The grid starts 30 points down, below the 16-point heading drawn at the top.
             pdfGrid.Draw(pPage, new PointF(0, 30));

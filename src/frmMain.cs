@@ -305,10 +305,9 @@ namespace norvoTo
             }
             catch { }
 
-            MdiClient ctlMDI = null;
             // First() throws InvalidOperationException if no MdiClient is present, so this form
             // must stay an MDI container for the child layout below to work.
-            ctlMDI = Controls.OfType<MdiClient>().First(); // we are using Linq here
+            MdiClient ctlMDI = Controls.OfType<MdiClient>().First(); // we are using Linq here
             
             if (fDynoGauges == null)
             {

@@ -138,9 +138,6 @@ namespace norvoTo
             maxGrid.Columns[9].Format = tmpStrFormat;
             maxGrid.Columns[10].Format = tmpStrFormat;
 
-            PdfGridBuiltinStyleSettings settings = new PdfGridBuiltinStyleSettings();
-            settings.ApplyStyleForBandedRows = true;
-            settings.ApplyStyleForHeaderRow = true;
             maxGrid.ApplyBuiltinStyle(PdfGridBuiltinStyle.TableGrid);
 
             // The grid starts at y = 30, below the 16-point heading, and the chart box starts at y

@@ -21,14 +21,6 @@ namespace Syncfusion.Pdf.Grid
         GridTable1Light
     }
 
-    /// <summary>Which parts a built-in style is applied to.</summary>
-    public class PdfGridBuiltinStyleSettings
-    {
-        public bool ApplyStyleForBandedRows { get; set; }
-
-        public bool ApplyStyleForHeaderRow { get; set; }
-    }
-
     /// <summary>Font and text colour for the cells of a row.</summary>
     public class PdfGridRowStyle
     {
