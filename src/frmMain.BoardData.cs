@@ -14,8 +14,8 @@ namespace norvoTo
 			
 			string[] data = line.Split(',');
 
-			// This parse and the split are outside the try. A line needs at least 23 fields (index
-			// 22 is read below), or the exception leaves this method.
+			// This parse and the split are outside the try. A line needs at least 22 fields (index
+			// 21), or the exception leaves this method; index 22 is read inside the try below.
 			if (int.Parse(data[21]) == 1)
 			{
 				// While logging runs, dyno_calc is driven by LineReceived. This path then reuses

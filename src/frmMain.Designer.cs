@@ -17,8 +17,9 @@ namespace norvoTo
 	public partial class frmMain : System.Windows.Forms.Form
 	{
 		/// <summary>
-		/// The serial port runs at 115200 baud, and its DataReceived handler fires off the UI
-		/// thread. Test-start and throttle buttons begin disabled.
+		/// The serial port is set to 115200 baud here (Connect sets 250000 before opening it), and
+		/// its DataReceived handler fires off the UI thread. Test-start and throttle buttons begin
+		/// disabled.
 		/// </summary>
 		private void InitializeComponent()
 		{

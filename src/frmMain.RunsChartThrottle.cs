@@ -130,7 +130,7 @@ namespace norvoTo
                     }
                 }
                 #endregion
-                // Update the textbox of Run #1
+                // Reset the file-name label of Run #1
                 fDynoChart.lblfileName_Run1.Text = "Run_1 - Live";
                 // These restore the defaults that a new run starts with, so UpdateRunDesc shows
                 // the blank description again.
@@ -196,7 +196,7 @@ namespace norvoTo
                 }
                 #endregion
 
-                // Update the textbox of Run #2
+                // Reset the file-name label of Run #2
                 fDynoChart.lblfileName_Run2.Text = "Run_2 - Live";
                 desc_Run2 = "Test #2- ";
                 UpdateRunDesc();
@@ -260,7 +260,7 @@ namespace norvoTo
                     }
                 }
                 #endregion
-                // Update the textbox of Run #3
+                // Reset the file-name label of Run #3
                 fDynoChart.lblfileName_Run3.Text = "Run_3 - Live";
                 desc_Run3 = "Test #3- ";
                 UpdateRunDesc();

@@ -50,7 +50,7 @@ namespace norvoTo
         public float elapsedTime = 0;
         public float elapsedTime_gauge = 0;
         /// <summary>
-        /// New variables section
+        /// The unit system of the board's last line: "Metric" or "English".
         /// </summary>
         public string strUnits = "";
 
@@ -414,28 +414,28 @@ namespace norvoTo
         /// </summary>
         public void SetChartColor()
         {
-            fDynoChart.chartDyno.Series[0].Style.Interior = new BrushInfo(Color.Blue);          // RPM Run1
-            fDynoChart.chartDyno.Series[1].Style.Interior = new BrushInfo(Color.Green);         // HP Out Run1
-            fDynoChart.chartDyno.Series[2].Style.Interior = new BrushInfo(Color.Brown);         // HP In Run1
-            fDynoChart.chartDyno.Series[3].Style.Interior = new BrushInfo(Color.ForestGreen);   // Efficiency Run1
-            fDynoChart.chartDyno.Series[4].Style.Interior = new BrushInfo(Color.Blue);     // RMP Run2
-            fDynoChart.chartDyno.Series[5].Style.Interior = new BrushInfo(Color.Blue);     // RPM Test2
-            fDynoChart.chartDyno.Series[6].Style.Interior = new BrushInfo(Color.Red);           // HP OUT Run2
-            fDynoChart.chartDyno.Series[7].Style.Interior = new BrushInfo(Color.Red);           // HP OUT Test2
-            fDynoChart.chartDyno.Series[8].Style.Interior = new BrushInfo(Color.Orange);        // HP In Run2
-            fDynoChart.chartDyno.Series[9].Style.Interior = new BrushInfo(Color.Gray);      // Efficiency Run2
-            fDynoChart.chartDyno.Series[10].Style.Interior = new BrushInfo(Color.Gold);         // RPM3
-            fDynoChart.chartDyno.Series[11].Style.Interior = new BrushInfo(Color.DarkGray);     // HP Out Run3
-            fDynoChart.chartDyno.Series[12].Style.Interior = new BrushInfo(Color.Orange);       // HP In Run3
-            fDynoChart.chartDyno.Series[13].Style.Interior = new BrushInfo(Color.Orange);   //Test2
-            fDynoChart.chartDyno.Series[14].Style.Interior = new BrushInfo(Color.Red);     // HP Out Test2
-            fDynoChart.chartDyno.Series[15].Style.Interior = new BrushInfo(Color.Blue);     // RPM Test2
-            fDynoChart.chartDyno.Series[17].Style.Interior = new BrushInfo(Color.Red);      // HP Out Test2
-            fDynoChart.chartDyno.Series[18].Style.Interior = new BrushInfo(Color.Cyan);      // voltage
-            fDynoChart.chartDyno.Series[19].Style.Interior = new BrushInfo(Color.YellowGreen);  // Current
-            fDynoChart.chartDyno.Series[20].Style.Interior = new BrushInfo(Color.DarkCyan); // kV
-            fDynoChart.chartDyno.Series[21].Style.Interior = new BrushInfo(Color.Purple); // Power_in_Theory
-            fDynoChart.chartDyno.Series[22].Style.Interior = new BrushInfo(Color.Purple); // Power_out_Theory 
+            fDynoChart.chartDyno.Series[0].Style.Interior = new BrushInfo(Color.Blue); // R1: Torque
+            fDynoChart.chartDyno.Series[1].Style.Interior = new BrushInfo(Color.Green); // R1: Power Out
+            fDynoChart.chartDyno.Series[2].Style.Interior = new BrushInfo(Color.Brown); // R1: Current
+            fDynoChart.chartDyno.Series[3].Style.Interior = new BrushInfo(Color.ForestGreen); // R1: Voltage
+            fDynoChart.chartDyno.Series[4].Style.Interior = new BrushInfo(Color.Blue); // R1: RPM
+            fDynoChart.chartDyno.Series[5].Style.Interior = new BrushInfo(Color.Blue); // R1: kV
+            fDynoChart.chartDyno.Series[6].Style.Interior = new BrushInfo(Color.Red); // R1: Efficiency
+            fDynoChart.chartDyno.Series[7].Style.Interior = new BrushInfo(Color.Red); // R1: Time
+            fDynoChart.chartDyno.Series[8].Style.Interior = new BrushInfo(Color.Orange); // R2: Torque
+            fDynoChart.chartDyno.Series[9].Style.Interior = new BrushInfo(Color.Gray); // R2: Power Out
+            fDynoChart.chartDyno.Series[10].Style.Interior = new BrushInfo(Color.Gold); // R2: Current
+            fDynoChart.chartDyno.Series[11].Style.Interior = new BrushInfo(Color.DarkGray); // R2: Voltage
+            fDynoChart.chartDyno.Series[12].Style.Interior = new BrushInfo(Color.Orange); // R2: RPM
+            fDynoChart.chartDyno.Series[13].Style.Interior = new BrushInfo(Color.Orange); // R2: kV
+            fDynoChart.chartDyno.Series[14].Style.Interior = new BrushInfo(Color.Red); // R2: Efficiency
+            fDynoChart.chartDyno.Series[15].Style.Interior = new BrushInfo(Color.Blue); // R2: Time
+            fDynoChart.chartDyno.Series[17].Style.Interior = new BrushInfo(Color.Red); // R3: Torque
+            fDynoChart.chartDyno.Series[18].Style.Interior = new BrushInfo(Color.Cyan); // R3: Power Out
+            fDynoChart.chartDyno.Series[19].Style.Interior = new BrushInfo(Color.YellowGreen); // R3: Current
+            fDynoChart.chartDyno.Series[20].Style.Interior = new BrushInfo(Color.DarkCyan); // R3: Voltage
+            fDynoChart.chartDyno.Series[21].Style.Interior = new BrushInfo(Color.Purple); // R3: RPM
+            fDynoChart.chartDyno.Series[22].Style.Interior = new BrushInfo(Color.Purple); // R3: kV
 
         }
 
