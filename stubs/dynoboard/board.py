@@ -109,10 +109,10 @@ class Flywheel:
         self.esc_c = AMBIENT_C
 
     def phase(self):
-        c = self.t % (DRIVE_S + BRAKE_S + REST_S)
-        if c < DRIVE_S:
+        in_cycle = self.t % (DRIVE_S + BRAKE_S + REST_S)
+        if in_cycle < DRIVE_S:
             return "drive"
-        if c < DRIVE_S + BRAKE_S:
+        if in_cycle < DRIVE_S + BRAKE_S:
             return "brake"
         return "rest"
 

@@ -172,12 +172,6 @@ namespace Syncfusion.Windows.Forms.Chart
             RequestRepaint();
         }
 
-        public new void ResumeLayout(bool performLayout)
-        {
-            base.ResumeLayout(performLayout);
-            RequestRepaint();
-        }
-
         /// <summary>Paints the chart into the image, at the image's size.</summary>
         public void Draw(Image img)
         {

@@ -130,16 +130,6 @@ namespace Syncfusion.Windows.Forms.Chart
             this.chart = chart;
         }
 
-        public int Count
-        {
-            get { return this.list.Count; }
-        }
-
-        public ChartAxis this[int index]
-        {
-            get { return this.list[index]; }
-        }
-
         public int Add(ChartAxis axis)
         {
             if (axis == null)

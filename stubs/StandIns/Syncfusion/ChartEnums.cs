@@ -19,7 +19,6 @@ namespace Syncfusion.Windows.Forms.Chart
     /// <summary>The sample drawn before each legend entry.</summary>
     public enum ChartLegendRepresentationType
     {
-        None,
         Line,
         Circle
     }
@@ -63,9 +62,7 @@ namespace Syncfusion.Windows.Forms.Chart
 
     public enum VerticalAlignment
     {
-        Top,
-        Center,
-        Bottom
+        Center
     }
 
     /// <summary>Wrap: docked legends that do not fit in one column go on into the next.</summary>

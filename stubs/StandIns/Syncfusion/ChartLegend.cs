@@ -23,17 +23,6 @@ namespace Syncfusion.Windows.Forms.Chart
             this.RepresentationSize = new Size(32, 0);
         }
 
-        internal ChartSeries Series
-        {
-            get { return this.series; }
-        }
-
-        /// <summary>The series' text.</summary>
-        public string Text
-        {
-            get { return this.series.Text; }
-        }
-
         /// <summary>A hidden item is left out of the legend (its series is still drawn).</summary>
         public bool Visible
         {
@@ -67,16 +56,6 @@ namespace Syncfusion.Windows.Forms.Chart
         internal ChartLegendItemsCollection(List<ChartLegendItem> list)
         {
             this.list = list;
-        }
-
-        public int Count
-        {
-            get { return this.list.Count; }
-        }
-
-        public ChartLegendItem this[int index]
-        {
-            get { return this.list[index]; }
         }
 
         public IEnumerator<ChartLegendItem> GetEnumerator()
@@ -217,11 +196,6 @@ namespace Syncfusion.Windows.Forms.Chart
         internal ChartLegendCollection(ChartControl chart)
         {
             this.chart = chart;
-        }
-
-        public int Count
-        {
-            get { return this.list.Count; }
         }
 
         public ChartLegend this[int index]

@@ -127,9 +127,9 @@ namespace Syncfusion.Windows.Forms.Chart
             }
             try
             {
-                if (value is string)
+                if (value is string text)
                 {
-                    if (!double.TryParse((string)value, System.Globalization.NumberStyles.Float,
+                    if (!double.TryParse(text, System.Globalization.NumberStyles.Float,
                         System.Globalization.CultureInfo.InvariantCulture, out result))
                     {
                         return false;

@@ -8,7 +8,6 @@ namespace Syncfusion.Drawing
     /// <summary>How the colours of a BrushInfo blend.</summary>
     public enum GradientStyle
     {
-        None,
         ForwardDiagonal
     }
 
@@ -21,7 +20,6 @@ namespace Syncfusion.Drawing
         public BrushInfo(Color color)
         {
             this.colors = new Color[] { color };
-            this.GradientStyle = GradientStyle.None;
         }
 
         /// <summary>A gradient through the given colours (the first is the main colour).</summary>
@@ -30,7 +28,6 @@ namespace Syncfusion.Drawing
             this.colors = (colors == null || colors.Length == 0)
                 ? new Color[] { Color.Empty }
                 : (Color[])colors.Clone();
-            this.GradientStyle = style;
         }
 
         /// <summary>The main colour: the solid colour, or the first colour of a gradient.</summary>
@@ -38,13 +35,5 @@ namespace Syncfusion.Drawing
         {
             get { return this.colors[0]; }
         }
-
-        /// <summary>The last colour of a gradient (the solid colour for a solid fill).</summary>
-        public Color ForeColor
-        {
-            get { return this.colors[this.colors.Length - 1]; }
-        }
-
-        public GradientStyle GradientStyle { get; }
     }
 }

@@ -118,8 +118,8 @@ namespace Syncfusion.Windows.Forms.Gauge
             // more than MaxLabels.
             float step = majorDifference > 0 ? majorDifference : max - min;
             int steps = (int)Math.Min(1000000, Math.Floor((max - min) / (double)step + 1e-4));
-            int every = Math.Max(1, (int)Math.Ceiling(steps / (double)MaxLabels));
-            int tickEvery = steps > MaxTicks ? every : 1;
+            int labelEvery = Math.Max(1, (int)Math.Ceiling(steps / (double)MaxLabels));
+            int tickEvery = steps > MaxTicks ? labelEvery : 1;
             using (Font labelFont = new Font(FontFamily.GenericSansSerif, Math.Max(6f, radius / 11), FontStyle.Regular, GraphicsUnit.Pixel))
             using (Pen tickPen = new Pen(Color.WhiteSmoke, Math.Max(1.5f, radius / 50)))
             using (Brush labelBrush = new SolidBrush(Color.WhiteSmoke))
@@ -131,7 +131,7 @@ namespace Syncfusion.Windows.Forms.Gauge
                 {
                     float tickValue = min + i * step;
                     double angle = AngleOf(tickValue, min, max);
-                    bool numbered = i % every == 0;
+                    bool numbered = i % labelEvery == 0;
                     g.DrawLine(tickPen, PointAt(centre, arcRadius, angle), PointAt(centre, arcRadius * (numbered ? 0.88f : 0.93f), angle));
                     if (numbered)
                     {

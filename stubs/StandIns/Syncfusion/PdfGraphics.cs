@@ -30,7 +30,7 @@ namespace Syncfusion.Pdf.Graphics
 
         // The PdfSharpCore graphics, made on first use with the origin moved to the margin corner.
         // After Finish (at Save) a new one appends to the page's content.
-        internal XGraphics X
+        internal XGraphics Inner
         {
             get
             {
@@ -56,20 +56,20 @@ namespace Syncfusion.Pdf.Graphics
             {
                 return;
             }
-            X.DrawString(s, font.ToXFont(false), brush.ToXBrush(),
+            Inner.DrawString(s, font.ToXFont(false), brush.ToXBrush(),
                 new XRect(point.X, point.Y, 0, 0), XStringFormats.TopLeft);
         }
 
         /// <summary>Fills the rectangle with the brush.</summary>
         public void DrawRectangle(PdfBrush brush, RectangleF rectangle)
         {
-            X.DrawRectangle(brush.ToXBrush(), rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
+            Inner.DrawRectangle(brush.ToXBrush(), rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
         }
 
         /// <summary>Draws the image scaled into the rectangle.</summary>
         public void DrawImage(PdfImage image, RectangleF rectangle)
         {
-            X.DrawImage(image.ToXImage(), rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
+            Inner.DrawImage(image.ToXImage(), rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
         }
 
         // Writes what was drawn into the page content.
@@ -460,8 +460,7 @@ namespace Syncfusion.Pdf.Graphics
     {
         Left,
         Center,
-        Right,
-        Justify
+        Right
     }
 
     public enum PdfVerticalAlignment

@@ -190,7 +190,7 @@ namespace Syncfusion.Pdf.Grid
         public void Draw(PdfPage page, PointF location)
         {
             PdfGraphics graphics = page.Graphics;
-            XGraphics gfx = graphics.X;
+            XGraphics gfx = graphics.Inner;
             int count = Columns.Count;
             if (count == 0)
             {
