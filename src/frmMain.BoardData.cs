@@ -52,7 +52,7 @@ namespace norvoTo
 					fDynoGauges.gaugeTorque.MajorDifference = float.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["gauge_Torque_majorD_si"].ToString());
 					fDynoGauges.lblPower_out.Text = "Power (W)";
 					fDynoGauges.lblTorque.Text = "Torque (N.mm)";
-					mnuStatus.Panels[3].Text = "Units: Metric (N·mm, W)";
+					statusPanelUnits.Text = "Units: Metric (N·mm, W)";
 					strUnits = "Metric";
 				}
 				else if (data[8] == "2")
@@ -63,7 +63,7 @@ namespace norvoTo
 					fDynoGauges.gaugeTorque.MajorDifference = float.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["gauge_Torque_majorD_std"].ToString());
 					fDynoGauges.lblPower_out.Text = "Power (hp)";
 					fDynoGauges.lblTorque.Text = "Torque (lbf.ft)";
-					mnuStatus.Panels[3].Text = "Units: English (lb·ft, hp)";
+					statusPanelUnits.Text = "Units: English (lb·ft, hp)";
 					strUnits = "English";
 				}
 				else if (data[8] == "3")
@@ -74,7 +74,7 @@ namespace norvoTo
 					fDynoGauges.gaugeTorque.MajorDifference = float.Parse(miniPRO_Dyno_for_Windows.Properties.Settings.Default["gauge_Torque_majorD_std"].ToString());
 					fDynoGauges.lblPower_out.Text = "Power (hp)";
 					fDynoGauges.lblTorque.Text = "Torque (ozf.in)";
-					mnuStatus.Panels[3].Text = "Units: English (ozf.in, hp)";
+					statusPanelUnits.Text = "Units: English (ozf.in, hp)";
 					strUnits = "English";
 				}
 				
@@ -83,22 +83,22 @@ namespace norvoTo
 				switch (System.Convert.ToInt16(data[9]))
 				{
 					case 1:
-						mnuStatus.Panels[2].Text = "Type of Dyno: Motor Dyno";
+						statusPanelTypeDyno.Text = "Type of Dyno: Motor Dyno";
 						if (!fDynoGauges.disableAutoKV)
 							fDynoGauges.lblGauge.Text = "kV";
 						break;
 					case 2:
-						mnuStatus.Panels[2].Text = "Type of Dyno: 2WD Chassis Dyno";
+						statusPanelTypeDyno.Text = "Type of Dyno: 2WD Chassis Dyno";
 						break;
 					case 3:
-						mnuStatus.Panels[2].Text = "Type of Dyno: 4WD Chassis Dyno";
+						statusPanelTypeDyno.Text = "Type of Dyno: 4WD Chassis Dyno";
 						break;
 				}
 				
-				mnuStatus.Panels[4].Text = "Board Version: " + data[15];
+				statusPanelBoardVersion.Text = "Board Version: " + data[15];
 				// data[17] is divided into 1,000,000. Example: 5000 gives 200 Hz. A zero throws,
 				// and the empty catch then skips every update after this line.
-				mnuStatus.Panels[6].Text = "Frequency: " + System.Convert.ToString(1000000 / System.Convert.ToInt32(data[17])) + "Hz";
+				statusPanelFrequency.Text = "Frequency: " + System.Convert.ToString(1000000 / System.Convert.ToInt32(data[17])) + "Hz";
 				
 				string rpmVal;
 				

@@ -159,7 +159,7 @@ namespace norvoTo
             // change to that wording must be repeated here. Text matching none of the three
             // strings leaves the power and torque labels without units. Only labels change here;
             // the values are shown as the grid or fields hold them.
-            if (mnuStatus.Panels[3].Text == "Units: Metric (N·mm, W)")
+            if (statusPanelUnits.Text == "Units: Metric (N·mm, W)")
             {
                 //RUN1
                 fSummary.lblMaxPower_in1.Text = "Max Power In (W)";
@@ -186,7 +186,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (°F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (°F)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (lb·ft, hp)")
+            else if (statusPanelUnits.Text == "Units: English (lb·ft, hp)")
             {
                 //RUN1
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";
@@ -212,7 +212,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (°F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (°F)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (ozf.in, hp)")
+            else if (statusPanelUnits.Text == "Units: English (ozf.in, hp)")
             {
                 //RUN1
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";

@@ -155,10 +155,10 @@ namespace norvoTo
                 fSummary.txtDescription3.Text = desc_Run3;
                 maxGridValue(fDynoChart.dataGridRun3, 0, 11, fSummary.txtMaxRPM3, fSummary.txtSpoolTime3);
             }
-            // The unit labels depend on the exact text of status panel 3. If that text is reworded
+            // The unit labels depend on the exact text of statusPanelUnits. If that text is reworded
             // anywhere, it falls to the last branch and the labels lose their units. Temperature
             // labels read "(F)" in every branch.
-            if (mnuStatus.Panels[3].Text == "Units: Metric (N.mm, W)")
+            if (statusPanelUnits.Text == "Units: Metric (N.mm, W)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (W)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (W)";
@@ -176,7 +176,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (F)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (lbf.ft, hp)")
+            else if (statusPanelUnits.Text == "Units: English (lbf.ft, hp)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (hp)";
@@ -194,7 +194,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (F)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (ozf.in, hp)")
+            else if (statusPanelUnits.Text == "Units: English (ozf.in, hp)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (hp)";

@@ -525,11 +525,11 @@ namespace norvoTo
             // The match is on the exact status-bar text. If neither unit text matches, the unit
             // code in column 8 of the second row of Run 1 decides instead: "1" means metric and
             // "2" means English.
-            if (mnuStatus.Panels[3].Text == "Units: Metric (N·mm, W)")
+            if (statusPanelUnits.Text == "Units: Metric (N·mm, W)")
             {
                 fDynoChart.chartDyno.PrimaryYAxis.Title = "Torque (N·mm) and Power (W)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (lb·ft, hp)")
+            else if (statusPanelUnits.Text == "Units: English (lb·ft, hp)")
             {
                 fDynoChart.chartDyno.PrimaryYAxis.Title = "Torque (lb·ft) and Power (hp)";
             }
@@ -579,11 +579,11 @@ namespace norvoTo
             updateSeries(TBL_RUN_3, "kV", "voltage", 20);               // Chart #4 for Run #3
             // Change the titles on X and Y Axis
             fDynoChart.chartDyno.PrimaryXAxis.Title = "kV";
-            if (mnuStatus.Panels[3].Text == "Units: Metric (N·mm, W)")
+            if (statusPanelUnits.Text == "Units: Metric (N·mm, W)")
             {
                 fDynoChart.chartDyno.PrimaryYAxis.Title = "Torque (N·mm) and Power (W)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (lb·ft, hp)")
+            else if (statusPanelUnits.Text == "Units: English (lb·ft, hp)")
             {
                 fDynoChart.chartDyno.PrimaryYAxis.Title = "Torque (lb·ft) and Power (hp)";
             }

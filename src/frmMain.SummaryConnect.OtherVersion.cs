@@ -173,7 +173,7 @@ namespace norvoTo
             }
 
             //Setting Unit labels
-            if (mnuStatus.Panels[3].Text == "Units: Metric (N.mm, W)")
+            if (statusPanelUnits.Text == "Units: Metric (N.mm, W)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (W)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (W)";
@@ -193,7 +193,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (F)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (lbf.ft, hp)")
+            else if (statusPanelUnits.Text == "Units: English (lbf.ft, hp)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (hp)";
@@ -213,7 +213,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (F)";
             }
-            else if (mnuStatus.Panels[3].Text == "Units: English (ozf.in, hp)")
+            else if (statusPanelUnits.Text == "Units: English (ozf.in, hp)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (hp)";
@@ -296,8 +296,8 @@ namespace norvoTo
             // The else branch puts the form back into the disconnected state.
             if (serialPort.IsOpen == true)
             {
-                mnuStatus.Panels[0].Text = "Status: Connected";
-                mnuStatus.Panels[1].Text = "Port: " + serialPort.PortName;
+                StatusPanelBar.Text = "Status: Connected";
+                StatusPanelPort.Text = "Port: " + serialPort.PortName;
 
                 mnuBtnNew.Enabled = true;
                 mnuBtnConnect.Enabled = false;
@@ -317,13 +317,13 @@ namespace norvoTo
                 mnuBtnDisconnect.Enabled = false;
 
                 //Clear labels
-                mnuStatus.Panels[0].Text = "Status: Not Connected";
-                mnuStatus.Panels[1].Text = "Port: None";
-                mnuStatus.Panels[2].Text = "Type of Dyno: None";
-                mnuStatus.Panels[3].Text = "Units: None";
-                mnuStatus.Panels[4].Text = "Board Version: None";
+                StatusPanelBar.Text = "Status: Not Connected";
+                StatusPanelPort.Text = "Port: None";
+                statusPanelTypeDyno.Text = "Type of Dyno: None";
+                statusPanelUnits.Text = "Units: None";
+                statusPanelBoardVersion.Text = "Board Version: None";
                 // Panel 5 is left unchanged here and on disconnect.
-                mnuStatus.Panels[6].Text = "Frequency: None";
+                statusPanelFrequency.Text = "Frequency: None";
                 
                 mnuBtnStartLoggin.Enabled = false;
 
@@ -343,12 +343,12 @@ namespace norvoTo
             mnuBtnConnect.Enabled = true;
             mnuBtnDisconnect.Enabled = false;
 
-            mnuStatus.Panels[0].Text = "Status: Not Connected";
-            mnuStatus.Panels[1].Text = "Port: None";
-            mnuStatus.Panels[2].Text = "Type of Dyno: None";
-            mnuStatus.Panels[3].Text = "Units: None";
-            mnuStatus.Panels[4].Text = "Board Version: None";
-            mnuStatus.Panels[6].Text = "Frequency: None";
+            StatusPanelBar.Text = "Status: Not Connected";
+            StatusPanelPort.Text = "Port: None";
+            statusPanelTypeDyno.Text = "Type of Dyno: None";
+            statusPanelUnits.Text = "Units: None";
+            statusPanelBoardVersion.Text = "Board Version: None";
+            statusPanelFrequency.Text = "Frequency: None";
 
             dataTimer.Enabled = false;
 

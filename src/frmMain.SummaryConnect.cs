@@ -146,10 +146,10 @@ namespace norvoTo
                 maxGridValue(fDynoChart.dataGridRun3, 0, 11, fSummary.txtMaxRPM3, fSummary.txtSpoolTime3);                 //rpm list = must be last
             }
 
-            // Units are matched on the exact text of status panel 3, so a change to that text
+            // Units are matched on the exact text of statusPanelUnits, so a change to that text
             // elsewhere must be made here too. "Units: None", which connect and disconnect set,
             // falls to the last branch and gives labels with no units.
-            if (this.mnuStatus.Panels[3].Text == "Units: Metric (N·mm, W)")
+            if (this.statusPanelUnits.Text == "Units: Metric (N·mm, W)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (W)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (W)";
@@ -169,7 +169,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (°F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (°F)";
             }
-            else if (this.mnuStatus.Panels[3].Text == "Units: English (lb·ft, hp)")
+            else if (this.statusPanelUnits.Text == "Units: English (lb·ft, hp)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (hp)";
@@ -189,7 +189,7 @@ namespace norvoTo
                 fSummary.lblMaxTemp1_3.Text = "Max Temp. 1 (°F)";
                 fSummary.lblMaxTemp2_3.Text = "Max Temp. 2 (°F)";
             }
-            else if (this.mnuStatus.Panels[3].Text == "Units: English (ozf.in, hp)")
+            else if (this.statusPanelUnits.Text == "Units: English (ozf.in, hp)")
             {
                 fSummary.lblMaxPower_in1.Text = "Max Power In (hp)";
                 fSummary.lblMaxPower_Out1.Text = "Max Power Out (hp)";
@@ -344,8 +344,8 @@ namespace norvoTo
             // comList has entries but none of them is present.
             if (serialPort.IsOpen)
             {
-                mnuStatus.Panels[0].Text = "Status: Connected";
-                mnuStatus.Panels[1].Text = "Port: " + serialPort.PortName;
+                StatusPanelBar.Text = "Status: Connected";
+                StatusPanelPort.Text = "Port: " + serialPort.PortName;
                 mnuBtnNew.Enabled = true;
                 mnuBtnConnect.Enabled = false;
                 mnuBtnDisconnect.Enabled = true;
@@ -360,12 +360,12 @@ namespace norvoTo
                 mnuBtnNew.Enabled = true;
                 mnuBtnConnect.Enabled = true;
                 mnuBtnDisconnect.Enabled = false;
-                mnuStatus.Panels[0].Text = "Status: Not Connected";
-                mnuStatus.Panels[1].Text = "Port: None";
-                mnuStatus.Panels[2].Text = "Type of Dyno: None";
-                mnuStatus.Panels[3].Text = "Units: None";
-                mnuStatus.Panels[4].Text = "Board Version: None";
-                mnuStatus.Panels[6].Text = "Frequency: None";
+                StatusPanelBar.Text = "Status: Not Connected";
+                StatusPanelPort.Text = "Port: None";
+                statusPanelTypeDyno.Text = "Type of Dyno: None";
+                statusPanelUnits.Text = "Units: None";
+                statusPanelBoardVersion.Text = "Board Version: None";
+                statusPanelFrequency.Text = "Frequency: None";
                 mnuBtnStartLoggin.Enabled = false;
                 mnuBtnActivateESC.Enabled = false;
             }
@@ -380,12 +380,12 @@ namespace norvoTo
             mnuBtnNew.Enabled = true;
             mnuBtnConnect.Enabled = true;
             mnuBtnDisconnect.Enabled = false;
-            mnuStatus.Panels[0].Text = "Status: Not Connected";
-            mnuStatus.Panels[1].Text = "Port: None";
-            mnuStatus.Panels[2].Text = "Type of Dyno: None";
-            mnuStatus.Panels[3].Text = "Units: None";
-            mnuStatus.Panels[4].Text = "Board Version: None";
-            mnuStatus.Panels[6].Text = "Frequency: None";
+            StatusPanelBar.Text = "Status: Not Connected";
+            StatusPanelPort.Text = "Port: None";
+            statusPanelTypeDyno.Text = "Type of Dyno: None";
+            statusPanelUnits.Text = "Units: None";
+            statusPanelBoardVersion.Text = "Board Version: None";
+            statusPanelFrequency.Text = "Frequency: None";
             // Stopping the timer here halts periodic processing while no board is connected.
             dataTimer.Enabled = false;
             fDynoGauges.StopESC();
