@@ -40,7 +40,6 @@ namespace norvoTo
                 fDynoChart.optRun2.Checked = true;
                 mnuBtnStartLoggin.Enabled = false;
                 mnuBtnStopLoggin.Enabled = true;
-                startDate = DateTime.Now;
                 // Chart tools stay locked while a run records. EnableChartToolStrip unlocks them
                 // again.
                 fDynoChart.toolStrip.Enabled = false;
@@ -65,7 +64,6 @@ namespace norvoTo
                 fDynoChart.optRun3.Checked = true;
                 mnuBtnStartLoggin.Enabled = false;
                 mnuBtnStopLoggin.Enabled = true;
-                startDate = DateTime.Now;
                 fDynoChart.toolStrip.Enabled = false;
                 fDynoChart.contextMenu.Enabled = false;
                 manualPlot = true;
@@ -974,7 +972,6 @@ namespace norvoTo
             mnuBtnStopLoggin.Enabled = true;
             fDynoChart.toolStrip.Enabled = false;
             fDynoChart.contextMenu.Enabled = false;
-            startDate = DateTime.Now;
             fDynoGauges.escPosition.Value = 20;
             // This target and slider value must match the 100 % entry in AutoRunSettings.
             TrySetTarget(0, 8000);

@@ -172,12 +172,6 @@ namespace norvoTo
         /// Null means no unit has been recorded yet, so the first unit seen always differs from it.
         /// </summary>
         private string lastUnit = null;
-
-        /// <summary>
-        /// Set when the form object is constructed, before the splash delay, not when loading
-        /// finishes.
-        /// </summary>
-        private DateTime startDate = DateTime.Now;
         #endregion
 
         #region Controls

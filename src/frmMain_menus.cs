@@ -350,8 +350,6 @@ namespace norvoTo
                 mnuBtnStopLoggin.Enabled = true;
                 fDynoChart.toolStrip.Enabled = false;
                 fDynoChart.contextMenu.Enabled = false;
-                // startDate takes local time, after resetTime has run.
-                startDate = DateTime.Now;
                 manualPlot = true;
             }
             else
